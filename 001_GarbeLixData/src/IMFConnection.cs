@@ -10,7 +10,6 @@ using wdevtypes;
 using Microsoft.Win32;
 
 using GarbeLix.Data.Email;
-using GarbeLix.Data.Report.Attachment;
 using GarbeLix.Data.Report.DSD;
 using GarbeLix.Data.Report.GSD;
 using wdbnet20;
