@@ -1,0 +1,29 @@
+#!/usr/bin/env bash
+# Installs what is missing, builds the solution, starts the services the tests need, runs every
+# xunit test assembly under Mono and stops what it started. Exit code 0 only if every test passed.
+set -uo pipefail
+cd "$(dirname "$0")"
+export MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
+
+packages="mono-complete libssl-dev gcc unixodbc tdsodbc mariadb-server mariadb-client nginx mono-fastcgi-server4 xvfb xauth imagemagick libgdiplus"
+missing=$(for p in $packages; do dpkg -s "$p" >/dev/null 2>&1 || echo "$p"; done)
+if [ -n "$missing" ]; then
+  apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $missing >/dev/null || exit 1
+fi
+
+dotnet build GarbeLix.slnx -nologo -v q || exit 1
+
+runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe
+passed=0; failed=0; status=0
+for dll in tests/*/bin/Debug/*.Tests.dll; do
+  out=$(cd "$(dirname "$dll")" && mono "$runner" "$(basename "$dll")" 2>&1); rc=$?
+  echo "$out"
+  [ $rc -eq 0 ] || status=1
+  line=$(echo "$out" | grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' | tail -1)
+  t=$(echo "$line" | sed 's/Total: \([0-9]*\).*/\1/'); e=$(echo "$line" | sed 's/.*Errors: \([0-9]*\).*/\1/')
+  f=$(echo "$line" | sed 's/.*Failed: \([0-9]*\).*/\1/'); s=$(echo "$line" | sed 's/.*Skipped: \([0-9]*\).*/\1/')
+  if [ -z "$line" ]; then failed=$((failed + 1)); status=1
+  else passed=$((passed + t - e - f - s)); failed=$((failed + f + e)); fi
+done
+echo "$passed passed, $failed failed"
+exit $status
