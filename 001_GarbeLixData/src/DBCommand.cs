@@ -17,6 +17,7 @@ namespace GarbeLix.Data
         private readonly DBConnection connection;
         private readonly IDbCommand command;
         private readonly DBParameterCollection parameters;
+        private string commandText;
 
         public DBCommand(string commandText, DBConnection connection) : this(commandText, connection, null) { }
 
@@ -24,12 +25,12 @@ namespace GarbeLix.Data
         {
             this.connection = connection;
             command = connection.connection.CreateCommand();
-            command.CommandText = commandText;
+            this.commandText = commandText;
             command.Transaction = transaction;
             parameters = new DBParameterCollection(connection.provider);
         }
 
-        public string CommandText { get { return command.CommandText; } set { command.CommandText = value; } }
+        public string CommandText { get { return commandText; } set { commandText = value; } }
 
         public int CommandTimeout { get { return command.CommandTimeout; } set { command.CommandTimeout = value; } }
 
@@ -81,20 +82,13 @@ namespace GarbeLix.Data
             return q;
         }
 
-        private T Run<T>(Func<IDbCommand, T> execute)
-        {
-            string text = command.CommandText;
-            try { return execute(Prepare()); }
-            finally { command.CommandText = text; }
-        }
+        public IDataReader ExecuteReader() { return Prepare().ExecuteReader(); }
 
-        public IDataReader ExecuteReader() { return Run(c => c.ExecuteReader()); }
-
-        public IDataReader ExecuteReader(CommandBehavior behavior) { return Run(c => c.ExecuteReader(behavior)); }
+        public IDataReader ExecuteReader(CommandBehavior behavior) { return Prepare().ExecuteReader(behavior); }
 
         public object ExecuteScalar()
         {
-            object value = Run(c => c.ExecuteScalar());
+            object value = Prepare().ExecuteScalar();
             SynchOutputParams();
             return value;
         }
@@ -103,13 +97,14 @@ namespace GarbeLix.Data
         public object ExecuteScalarDirect()
         {
             command.CommandType = CommandType.Text;
+            command.CommandText = commandText;
             command.Parameters.Clear();
             return command.ExecuteScalar();
         }
 
         public int ExecuteNonQuery()
         {
-            int rows = Run(c => c.ExecuteNonQuery());
+            int rows = Prepare().ExecuteNonQuery();
             SynchOutputParams();
             return rows;
         }

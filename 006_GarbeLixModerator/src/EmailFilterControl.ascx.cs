@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
-using GarbeLix.Security;
 using GarbeLix.Data;
 using GarbeLix.Moderator.Controls;
 

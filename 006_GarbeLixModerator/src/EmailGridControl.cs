@@ -14,7 +14,7 @@ using log4net;
 
 using GarbeLix.Data;
 using GarbeLix.Data.Email;
-using Navigator = GarbeLix.Moderator.Controls.Navigator;
+using Navigator = GarbeLix.Moderator.Navigator;
 using GarbeLix.Moderator.Controls;
 
 namespace GarbeLix.Moderator

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.Configuration;
 using System.IO;
 using log4net;
-using GarbeLix.Utility;
 
 namespace GarbeLix.Moderator
 {

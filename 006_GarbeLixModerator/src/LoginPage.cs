@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.Configuration;
 using System.Security.Principal;
 using log4net;
-using GarbeLix.Utility;
 using GarbeLix.Data;
 using GarbeLix.Data.DataException;
 

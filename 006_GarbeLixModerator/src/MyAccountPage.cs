@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.Configuration;
 using log4net;
-using GarbeLix.Utility;
 using GarbeLix.Data;
 
 namespace GarbeLix.Moderator

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Xml.Linq;
 using System.Web.Configuration;
 using log4net;
-using GarbeLix.Utility;
 
 namespace GarbeLix.Moderator
 {

@@ -46,9 +46,9 @@ namespace ASP {
             }
         }
         
-        protected global::global_asax ApplicationInstance {
+        protected global::ASP.global_asax ApplicationInstance {
             get {
-                return ((global::global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
         
@@ -324,11 +324,11 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("ASP.NET Web Form Compiler", "15.0.0.0")]
-        private global::usermessage_ascx @__BuildControlUserMessage() {
-            global::usermessage_ascx @__ctrl;
+        private global::ASP.usermessage_ascx @__BuildControlUserMessage() {
+            global::ASP.usermessage_ascx @__ctrl;
 
             #line 19 ".\usermessage.ascx"
-            @__ctrl = new global::usermessage_ascx();
+            @__ctrl = new global::ASP.usermessage_ascx();
 
             #line default
             #line hidden
@@ -838,11 +838,11 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("ASP.NET Web Form Compiler", "15.0.0.0")]
-        private global::emailsummary_ascx @__BuildControlemailsummary1() {
-            global::emailsummary_ascx @__ctrl;
+        private global::GarbeLix.Moderator.EmailSummaryControl @__BuildControlemailsummary1() {
+            global::GarbeLix.Moderator.EmailSummaryControl @__ctrl;
 
             #line 20 ".\emailsummary.ascx"
-            @__ctrl = new global::emailsummary_ascx();
+            @__ctrl = new global::GarbeLix.Moderator.EmailSummaryControl();
 
             #line default
             #line hidden
@@ -870,7 +870,7 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("ASP.NET Web Form Compiler", "15.0.0.0")]
         private void @__BuildControl__control9(System.Web.UI.Control @__ctrl) {
-            global::emailsummary_ascx @__ctrl1 = this.@__BuildControlemailsummary1();
+            global::GarbeLix.Moderator.EmailSummaryControl @__ctrl1 = this.@__BuildControlemailsummary1();
             System.Web.UI.IParserAccessor @__parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
             
             #line 70 ".\emaildetails.aspx"
@@ -933,11 +933,11 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("ASP.NET Web Form Compiler", "15.0.0.0")]
-        private global::emailheaders_ascx @__BuildControlemailheaders1() {
-            global::emailheaders_ascx @__ctrl;
+        private global::ASP.emailheaders_ascx @__BuildControlemailheaders1() {
+            global::ASP.emailheaders_ascx @__ctrl;
 
             #line 20 ".\emailheaders.ascx"
-            @__ctrl = new global::emailheaders_ascx();
+            @__ctrl = new global::ASP.emailheaders_ascx();
 
             #line default
             #line hidden
@@ -965,7 +965,7 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("ASP.NET Web Form Compiler", "15.0.0.0")]
         private void @__BuildControl__control10(System.Web.UI.Control @__ctrl) {
-            global::emailheaders_ascx @__ctrl1 = this.@__BuildControlemailheaders1();
+            global::ASP.emailheaders_ascx @__ctrl1 = this.@__BuildControlemailheaders1();
             System.Web.UI.IParserAccessor @__parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
             
             #line 76 ".\emaildetails.aspx"
@@ -1028,11 +1028,11 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("ASP.NET Web Form Compiler", "15.0.0.0")]
-        private global::emailsmtp_ascx @__BuildControlemailsmtp1() {
-            global::emailsmtp_ascx @__ctrl;
+        private global::GarbeLix.Moderator.EmailSmtpControl @__BuildControlemailsmtp1() {
+            global::GarbeLix.Moderator.EmailSmtpControl @__ctrl;
 
             #line 20 ".\emailsmtp.ascx"
-            @__ctrl = new global::emailsmtp_ascx();
+            @__ctrl = new global::GarbeLix.Moderator.EmailSmtpControl();
 
             #line default
             #line hidden
@@ -1060,7 +1060,7 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("ASP.NET Web Form Compiler", "15.0.0.0")]
         private void @__BuildControl__control11(System.Web.UI.Control @__ctrl) {
-            global::emailsmtp_ascx @__ctrl1 = this.@__BuildControlemailsmtp1();
+            global::GarbeLix.Moderator.EmailSmtpControl @__ctrl1 = this.@__BuildControlemailsmtp1();
             System.Web.UI.IParserAccessor @__parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
             
             #line 82 ".\emaildetails.aspx"
@@ -1123,11 +1123,11 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("ASP.NET Web Form Compiler", "15.0.0.0")]
-        private global::emailkeywords_ascx @__BuildControlemailkeywords1() {
-            global::emailkeywords_ascx @__ctrl;
+        private global::ASP.emailkeywords_ascx @__BuildControlemailkeywords1() {
+            global::ASP.emailkeywords_ascx @__ctrl;
 
             #line 20 ".\emailkeywords.ascx"
-            @__ctrl = new global::emailkeywords_ascx();
+            @__ctrl = new global::ASP.emailkeywords_ascx();
 
             #line default
             #line hidden
@@ -1155,7 +1155,7 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("ASP.NET Web Form Compiler", "15.0.0.0")]
         private void @__BuildControl__control12(System.Web.UI.Control @__ctrl) {
-            global::emailkeywords_ascx @__ctrl1 = this.@__BuildControlemailkeywords1();
+            global::ASP.emailkeywords_ascx @__ctrl1 = this.@__BuildControlemailkeywords1();
             System.Web.UI.IParserAccessor @__parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
             
             #line 88 ".\emaildetails.aspx"
@@ -1218,11 +1218,11 @@ namespace ASP {
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("ASP.NET Web Form Compiler", "15.0.0.0")]
-        private global::emailgarbelix_ascx @__BuildControlemailgarbelix1() {
-            global::emailgarbelix_ascx @__ctrl;
+        private global::ASP.emailgarbelix_ascx @__BuildControlemailgarbelix1() {
+            global::ASP.emailgarbelix_ascx @__ctrl;
 
             #line 20 ".\emailgarbelix.ascx"
-            @__ctrl = new global::emailgarbelix_ascx();
+            @__ctrl = new global::ASP.emailgarbelix_ascx();
 
             #line default
             #line hidden
@@ -1250,7 +1250,7 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("ASP.NET Web Form Compiler", "15.0.0.0")]
         private void @__BuildControl__control13(System.Web.UI.Control @__ctrl) {
-            global::emailgarbelix_ascx @__ctrl1 = this.@__BuildControlemailgarbelix1();
+            global::ASP.emailgarbelix_ascx @__ctrl1 = this.@__BuildControlemailgarbelix1();
             System.Web.UI.IParserAccessor @__parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
             
             #line 94 ".\emaildetails.aspx"
@@ -1463,7 +1463,7 @@ namespace ASP {
             #line hidden
             
             #line 41 ".\emaildetails.aspx"
-            global::usermessage_ascx @__ctrl1 = this.@__BuildControlUserMessage();
+            global::ASP.usermessage_ascx @__ctrl1 = this.@__BuildControlUserMessage();
 
             #line default
             #line hidden

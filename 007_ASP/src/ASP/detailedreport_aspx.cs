@@ -86,11 +86,11 @@ namespace ASP
         /// Typed access to the application object. The cast throws if the running application
         /// instance is not global_asax.
         /// </summary>
-        protected global::global_asax ApplicationInstance
+        protected global::ASP.global_asax ApplicationInstance
         {
             get
             {
-                return ((global::global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
 

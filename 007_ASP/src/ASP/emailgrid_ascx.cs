@@ -75,10 +75,10 @@ namespace ASP
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::usermessage_ascx __BuildControlUserMessage()
+        private global::ASP.usermessage_ascx __BuildControlUserMessage()
         {
-            global::usermessage_ascx @__ctrl;
-            @__ctrl = new global::usermessage_ascx();
+            global::ASP.usermessage_ascx @__ctrl;
+            @__ctrl = new global::ASP.usermessage_ascx();
             this.UserMessage = @__ctrl;
             // The user control must be attached to the page before its ID and events are set.
             // Otherwise its own child controls are not set up.
@@ -94,7 +94,7 @@ namespace ASP
         {
             global::System.Web.UI.IParserAccessor @__parser = ((global::System.Web.UI.IParserAccessor)(__ctrl));
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n        "));
-            global::usermessage_ascx @__ctrl2;
+            global::ASP.usermessage_ascx @__ctrl2;
             @__ctrl2 = this.__BuildControlUserMessage();
             @__parser.AddParsedSubObject(@__ctrl2);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n    "));
@@ -138,10 +138,10 @@ namespace ASP
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::emailfilter_ascx __BuildControlEmailFilter()
+        private global::GarbeLix.Moderator.EmailFilterControl __BuildControlEmailFilter()
         {
-            global::emailfilter_ascx @__ctrl;
-            @__ctrl = new global::emailfilter_ascx();
+            global::GarbeLix.Moderator.EmailFilterControl @__ctrl;
+            @__ctrl = new global::GarbeLix.Moderator.EmailFilterControl();
             this.EmailFilter = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
             @__ctrl.ID = "EmailFilter";
@@ -263,10 +263,10 @@ namespace ASP
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::navigator_ascx __BuildControlNavigatorControl()
+        private global::ASP.navigator_ascx __BuildControlNavigatorControl()
         {
-            global::navigator_ascx @__ctrl;
-            @__ctrl = new global::navigator_ascx();
+            global::ASP.navigator_ascx @__ctrl;
+            @__ctrl = new global::ASP.navigator_ascx();
             this.NavigatorControl = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
             @__ctrl.ID = "NavigatorControl";
@@ -888,7 +888,7 @@ namespace ASP
             @__ctrl4 = this.__BuildControlFilterDropDown();
             @__parser.AddParsedSubObject(@__ctrl4);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n                        </td>\r\n                        <td>"));
-            global::navigator_ascx @__ctrl5;
+            global::ASP.navigator_ascx @__ctrl5;
             @__ctrl5 = this.__BuildControlNavigatorControl();
             @__parser.AddParsedSubObject(@__ctrl5);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("</td>\r\n                        <td>\r\n                            "));
@@ -923,7 +923,7 @@ namespace ASP
         {
             global::System.Web.UI.IParserAccessor @__parser = ((global::System.Web.UI.IParserAccessor)(__ctrl));
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n        "));
-            global::emailfilter_ascx @__ctrl2;
+            global::GarbeLix.Moderator.EmailFilterControl @__ctrl2;
             @__ctrl2 = this.__BuildControlEmailFilter();
             @__parser.AddParsedSubObject(@__ctrl2);
             @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n        "));

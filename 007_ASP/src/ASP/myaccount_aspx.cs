@@ -63,11 +63,11 @@ public class myaccount_aspx : global::GarbeLix.Moderator.MyAccountPage, System.W
     /// <summary>
     /// This cast only succeeds when the application class is global_asax.
     /// </summary>
-    protected new global::global_asax ApplicationInstance
+    protected new global::ASP.global_asax ApplicationInstance
     {
         get
         {
-            return ((global::global_asax)(this.Context.ApplicationInstance));
+            return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
         }
     }
 

@@ -49,11 +49,11 @@ namespace ASP
         /// <summary>
         /// The cast fails unless the running application instance is global_asax.
         /// </summary>
-        protected global::global_asax ApplicationInstance
+        protected global::ASP.global_asax ApplicationInstance
         {
             get
             {
-                return ((global::global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
 
