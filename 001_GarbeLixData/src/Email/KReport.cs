@@ -215,13 +215,13 @@ namespace GarbeLix.Data.Email
                                         kr._RuleID,kr._SCLOpr,kr._SCLChg);
                         _KRules.Add(kr);
                     }
-                
-                    // This runs inside the rule reader's using block, so that reader is still open
-                    // while LoadMatches runs its commands on the same connection.
-                    foreach (KRule krule in _KRules)
-                    {
-                        krule.LoadMatches(UserID,EmailID,conn,transaction,commandTimeout);
-                    }
+                }
+
+                // The rule reader is closed first: LoadMatches runs its commands on the same
+                // connection.
+                foreach (KRule krule in _KRules)
+                {
+                    krule.LoadMatches(UserID,EmailID,conn,transaction,commandTimeout);
                 }
             }
             finally

@@ -477,9 +477,9 @@ namespace GarbeLix.Data.Report.GSD
 						{
 							sclIndex = sclNew + 2;
 						}
-						// A later row for the same bucket overwrites an earlier one rather than
-						// adding to it; for example, SCL -3 and -5 both land in index 0.
-						SCLTotal[sclIndex] = Convert.ToInt32(r["SCLTotal"]);
+						// Rows that share a bucket add up; for example, SCL -3 and -5 both land
+						// in index 0.
+						SCLTotal[sclIndex] += Convert.ToInt32(r["SCLTotal"]);
 					}
 				}
 			}
