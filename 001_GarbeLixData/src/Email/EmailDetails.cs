@@ -13,6 +13,14 @@ namespace GarbeLix.Data.Email
     /// </summary>
     public class EmailDetails : EmailRecord
     {
+        /// <summary>The actions that leave an e-mail blocked, as WDBOpTypes values.</summary>
+        public enum Actions
+        {
+            Reject = (int)WDBOpTypes.WDBrejectMail,
+            Discard = (int)WDBOpTypes.WDBdelMail,
+            Quarantine = (int)WDBOpTypes.WDBmoveMail
+        }
+
         #region Private static fields.
         private static readonly ILog log = LogManager.GetLogger(typeof(EmailDetails));
         private static readonly string GetEmailDetailsProc = "dbo._GetEmailDetails";
