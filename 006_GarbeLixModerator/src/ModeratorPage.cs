@@ -8,6 +8,7 @@ using System.Data.SqlTypes;
 using System.Data.SqlClient;
 using log4net;
 using GarbeLix.Data;
+using DataException = GarbeLix.Data.DataException;
 
 namespace GarbeLix.Moderator
 {
