@@ -628,7 +628,7 @@ namespace IIS6QSetup
                     {
                         sErr = "ERROR: On Assigning 'GarbeLix' to application pool 'GarbeLixPool'";
                     }
-                    else if (SetDefaultDoc("IIS://localhost/W3SVC/1/Root/GarbeLix", "default.aspx, default.htm", out sErr) == false)
+                    else if (SetDefaultDoc("IIS://localhost/W3SVC/1/Root/GarbeLix", "default.aspx, default.htm", out sErrDet) == false)
                     {
                         sErr = "ERROR: On settings metabase properties on 'GarbeLix'";
                     }
