@@ -33,11 +33,11 @@ namespace QDBSetup
 			}
 			catch 
 			{
-				Program.m_log.LogMessage( LogType.EVVINOR_WRN,
+				Program.m_log.LogMessage( LogType.WDEV_WRN,
 					"Unable to determine Network Service account name. Will use the one for English locale.");
 			}
 
-			Program.m_log.LogMessage( LogType.EVVINOR_INF, "Network Service Account Name: " + sRes);
+			Program.m_log.LogMessage( LogType.WDEV_INF, "Network Service Account Name: " + sRes);
 			return sRes;
 		}
 
@@ -56,7 +56,7 @@ namespace QDBSetup
 			
 			sErr = "";
 			sAccount = "";
-			Program.m_log.LogMessage( LogType.EVVINOR_INF, "Begin GetNetworkAC()");
+			Program.m_log.LogMessage( LogType.WDEV_INF, "Begin GetNetworkAC()");
 
 			try 
 			{
@@ -70,8 +70,8 @@ namespace QDBSetup
 					throw new Win32Exception(iResult);
 				}
 
-				Program.m_log.LogMessage( LogType.EVVINOR_INF, "Machine: " + sMachine);
-				Program.m_log.LogMessage( LogType.EVVINOR_INF, "Domain:  " + sDomain);
+				Program.m_log.LogMessage( LogType.WDEV_INF, "Machine: " + sMachine);
+				Program.m_log.LogMessage( LogType.WDEV_INF, "Domain:  " + sDomain);
 
 				String sSrvName = sSQLSrv.Trim();
 				// Drops the instance part, so "HOST\SQLEXPRESS" is compared as "HOST".
@@ -98,13 +98,13 @@ namespace QDBSetup
 			catch( Exception ex )
 			{
 				sErr = ex.Message;
-				Program.m_log.LogMessage( LogType.EVVINOR_ERR, "Exception: " + ex.Message);
+				Program.m_log.LogMessage( LogType.WDEV_ERR, "Exception: " + ex.Message);
 				if( ex.InnerException != null )
-					Program.m_log.LogMessage( LogType.EVVINOR_ERR, "INNER Exception: " + ex.InnerException.Message);
+					Program.m_log.LogMessage( LogType.WDEV_ERR, "INNER Exception: " + ex.InnerException.Message);
 			}
 			finally
 			{
-				Program.m_log.LogMessage( LogType.EVVINOR_INF, "Ready GetNetworkAC() = " + bRes.ToString());
+				Program.m_log.LogMessage( LogType.WDEV_INF, "Ready GetNetworkAC() = " + bRes.ToString());
 			}
 			return bRes;
 		}
@@ -116,7 +116,7 @@ namespace QDBSetup
 
 			sErr = "";
 			strm = null;
-			Program.m_log.LogMessage( LogType.EVVINOR_INF, "Begin GetEmbeddedFile('" + assemblyName + "','" + fileName + "')");
+			Program.m_log.LogMessage( LogType.WDEV_INF, "Begin GetEmbeddedFile('" + assemblyName + "','" + fileName + "')");
 
 			try 
 			{
@@ -132,13 +132,13 @@ namespace QDBSetup
 			catch( Exception ex )
 			{
 				sErr = ex.Message;
-				Program.m_log.LogMessage( LogType.EVVINOR_ERR, "Exception: " + ex.Message);
+				Program.m_log.LogMessage( LogType.WDEV_ERR, "Exception: " + ex.Message);
 				if( ex.InnerException != null )
-					Program.m_log.LogMessage( LogType.EVVINOR_ERR, "INNER Exception: " + ex.InnerException.Message);
+					Program.m_log.LogMessage( LogType.WDEV_ERR, "INNER Exception: " + ex.InnerException.Message);
 			}
 			finally
 			{
-				Program.m_log.LogMessage( LogType.EVVINOR_INF, "Ready GetEmbeddedFile() = " + bRes.ToString());
+				Program.m_log.LogMessage( LogType.WDEV_INF, "Ready GetEmbeddedFile() = " + bRes.ToString());
 			}
 			return bRes;
 		}
@@ -158,7 +158,7 @@ namespace QDBSetup
 
 			iRet = 1;
 			sErr = "";
-			Program.m_log.LogMessage( LogType.EVVINOR_INF, "Begin SQLDBInstall::InstallNetworkAC()");
+			Program.m_log.LogMessage( LogType.WDEV_INF, "Begin SQLDBInstall::InstallNetworkAC()");
 			qusers.Init(sSrvName, sDBName, sSrvUser, sSrvPass, bWinAuth);
 
 			if( !qusers.MSSQLVersion(out iServerVersion, out sDetails) )
@@ -188,7 +188,7 @@ namespace QDBSetup
 			{
 				sErr = sErr + "\r\n\r\n" + Program.m_res["ERRDetails"].Value + " " + sDetails;
 			}
-			Program.m_log.LogMessage( LogType.EVVINOR_INF, "Ready SQLDBInstall::InstallNetworkAC() = " + iRet.ToString());
+			Program.m_log.LogMessage( LogType.WDEV_INF, "Ready SQLDBInstall::InstallNetworkAC() = " + iRet.ToString());
 			return iRet;
 		}
 
@@ -207,7 +207,7 @@ namespace QDBSetup
 
 			iRet = 1;
 			sErr = "";
-			Program.m_log.LogMessage( LogType.EVVINOR_INF, "Begin SQLDBInstall::InstallAccount()");
+			Program.m_log.LogMessage( LogType.WDEV_INF, "Begin SQLDBInstall::InstallAccount()");
 			qusers.Init(sSrvName, sDBName, sSrvUser, sSrvPass, bWinAuth);
 
 			if( !qusers.MSSQLVersion(out iServerVersion, out sDetails) )
@@ -231,7 +231,7 @@ namespace QDBSetup
 			{
 				sErr = sErr + "\r\n\r\n" + Program.m_res["ERRDetails"].Value + " " + sDetails;
 			}
-			Program.m_log.LogMessage( LogType.EVVINOR_INF, "Ready SQLDBInstall::InstallAccount() = " + iRet.ToString());
+			Program.m_log.LogMessage( LogType.WDEV_INF, "Ready SQLDBInstall::InstallAccount() = " + iRet.ToString());
 			return iRet;
 		}
 
@@ -251,7 +251,7 @@ namespace QDBSetup
 
 			iRet = 1;
 			sErr = "";
-			Program.m_log.LogMessage( LogType.EVVINOR_INF, "Begin SQLDBInstall::InstallNew()");
+			Program.m_log.LogMessage( LogType.WDEV_INF, "Begin SQLDBInstall::InstallNew()");
 			qusers.Init(sSrvName, sDBName, sSrvUser, sSrvPass, bWinAuth);
 
 			// Get version
@@ -295,7 +295,7 @@ namespace QDBSetup
 			{
 				sErr = sErr + "\r\n\r\n" + Program.m_res["ERRDetails"].Value + " " + sDetails;
 			}
-			Program.m_log.LogMessage( LogType.EVVINOR_INF, "Ready SQLDBInstall::InstallNew() = " + iRet.ToString());
+			Program.m_log.LogMessage( LogType.WDEV_INF, "Ready SQLDBInstall::InstallNew() = " + iRet.ToString());
 			return iRet;
 		}
 
@@ -315,7 +315,7 @@ namespace QDBSetup
 
 			iRet = 1;
 			sErr = "";
-			Program.m_log.LogMessage( LogType.EVVINOR_INF, "Begin SQLDBInstall::InstallOver()");
+			Program.m_log.LogMessage( LogType.WDEV_INF, "Begin SQLDBInstall::InstallOver()");
 			qusers.Init(sSrvName, sDBName, sSrvUser, sSrvPass, bWinAuth);
 
 			// Get version
@@ -373,7 +373,7 @@ namespace QDBSetup
 			{
 				sErr = sErr + "\r\n\r\n" + Program.m_res["ERRDetails"].Value + " " + sDetails;
 			}
-			Program.m_log.LogMessage( LogType.EVVINOR_INF, "Ready SQLDBInstall::InstallOver() = " + iRet.ToString());
+			Program.m_log.LogMessage( LogType.WDEV_INF, "Ready SQLDBInstall::InstallOver() = " + iRet.ToString());
 			return iRet;
 		}
 
@@ -394,7 +394,7 @@ namespace QDBSetup
 			ModQuarUsers qusers = new ModQuarUsers();
 
 			sErr = "";
-			Program.m_log.LogMessage( LogType.EVVINOR_INF, "Begin SQLDBInstall::InstallCheck()");
+			Program.m_log.LogMessage( LogType.WDEV_INF, "Begin SQLDBInstall::InstallCheck()");
 			qusers.Init(sSrvName, sDBName, sSrvUser, sSrvPass, bWinAuth);
 
 			// Check if db connection to the server works
@@ -440,7 +440,7 @@ namespace QDBSetup
 			{
 				sErr = sErr + "\r\n\r\n" + Program.m_res["ERRDetails"].Value + " " + sDetails;
 			}
-			Program.m_log.LogMessage( LogType.EVVINOR_INF, "Ready SQLDBInstall::InstallCheck() = " + detect.ToString());
+			Program.m_log.LogMessage( LogType.WDEV_INF, "Ready SQLDBInstall::InstallCheck() = " + detect.ToString());
 			return detect;
 		}
 
@@ -457,11 +457,11 @@ namespace QDBSetup
 			String sDetails = "";
 			ModQuarUsers qusers = new ModQuarUsers();
 			ModConfig cfgnew = new ModConfig();
-			String cfgprod = Program.RelativeFilePath( ModConfig.EVVINOR_WWWCFG_DIR + ModConfig.FILE_PRODUCTION_CFG );
+			String cfgprod = Program.RelativeFilePath( ModConfig.WDEV_WWWCFG_DIR + ModConfig.FILE_PRODUCTION_CFG );
 
 			iRet = 1;
 			sErr = "";
-			Program.m_log.LogMessage( LogType.EVVINOR_INF, "Begin SQLDBInstall::InstallFull(" + type.ToString() + ")");
+			Program.m_log.LogMessage( LogType.WDEV_INF, "Begin SQLDBInstall::InstallFull(" + type.ToString() + ")");
 
 			if( cfgprod == null )
 			{
@@ -610,7 +610,7 @@ namespace QDBSetup
 			{
 				sErr = sErr + "\r\n\r\n" + Program.m_res["ERRDetails"].Value + " " + sDetails;
 			}
-			Program.m_log.LogMessage( LogType.EVVINOR_INF, "Ready SQLDBInstall::InstallFull() = " + iRet.ToString());
+			Program.m_log.LogMessage( LogType.WDEV_INF, "Ready SQLDBInstall::InstallFull() = " + iRet.ToString());
 			return iRet;
 		}
 
