@@ -41,7 +41,7 @@ namespace ZaldeRia.Data
 
 		public string GetFolder(string sfolder, string sdefaultfolderpath)
 		{
-			return PathHelpers.NormalizePath(IniConfig.Config["Folders"].Get(sfolder, sdefaultfolderpath).Value);
+			return PathHelpers.NormalizePath(Config["Folders"].Get(sfolder, sdefaultfolderpath).Value);
 		}
 
 		public string LanguageName(string sname)

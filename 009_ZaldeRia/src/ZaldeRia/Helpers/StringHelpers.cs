@@ -12,7 +12,7 @@ namespace ZaldeRia.Helpers
 		{
 			try
 			{
-				return Int32.Parse(Filter(str, "0123456789"));
+				return Int32.Parse((str.TrimStart().StartsWith("-") ? "-" : "") + Filter(str, "0123456789"));
 			}
 			catch
 			{
