@@ -17,6 +17,7 @@ namespace GarbeLix.Moderator
 
 		protected void Application_Start(Object sender, EventArgs e)
 		{
+			log4net.Config.XmlConfigurator.ConfigureAndWatch(new FileInfo(Path.Combine(HttpRuntime.AppDomainAppPath, "config/log4net.config")));
 			log.Debug("Application_Start");
 		}
 

@@ -27,11 +27,10 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         public secure_master() {
             this.AppRelativeVirtualPath = "~/secure.master";
-            // The string resource is read once per application domain and kept in a static field,
-            // so every later instance reuses it. The flag is set only after the read, so a failing
-            // read is tried again by the next instance.
+            // The page compiler's string resource is not in this build (Mono cannot read one
+            // either), so no resource is read and the two literals that came from it carry their
+            // markup below.
             if ((global::ASP.secure_master.@__initialized == false)) {
-                global::ASP.secure_master.@__stringResource = this.ReadStringResource();
                 global::ASP.secure_master.@__initialized = true;
             }
             // These names must match the IDs of the placeholders built below, and content pages
@@ -279,10 +278,8 @@ namespace ASP {
             @__parser.AddParsedSubObject(@__ctrl5);
 
 
-              // This literal is taken from the shared string resource by offset and length. The
-              // numbers must stay consistent with the resource read in the constructor; a shift in
-              // either value would render the wrong markup.
-              @__parser.AddParsedSubObject(this.CreateResourceBasedLiteralControl(8924, 418, true));
+              // The scripts every secure page uses, ahead of the pages' own head content.
+              @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n    <script type=\"text/javascript\" src=\"scripts/jquery-1.4.2.min.js\"></script>\r\n    <script type=\"text/javascript\" src=\"scripts/common.js\"></script>\r\n    "));
 
 
 
@@ -645,10 +642,9 @@ namespace ASP {
             global::System.Web.UI.IParserAccessor @__parser = ((global::System.Web.UI.IParserAccessor)(@__ctrl));
 
 
-          // This is another slice of the string resource, taken by offset and length. It opens the
-          // layout that the tab panels below are placed into, and the closing divs in the literal
-          // after the last tab depend on it.
-          @__parser.AddParsedSubObject(this.CreateResourceBasedLiteralControl(9342, 287, true));
+          // This opens the layout that the tab panels below are placed into; the closing divs in
+          // the literal after the last tab depend on it.
+          @__parser.AddParsedSubObject(new global::System.Web.UI.LiteralControl("\r\n    <div id=\"secure\">\r\n        <div id=\"banner\"><img id=\"product\" src=\"images/Banner-468x60.gif\" /></div>\r\n        <div class=\"tabs\">\r\n            "));
 
 
 
@@ -777,10 +773,8 @@ namespace ASP {
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
 
-            // The string resource pointer must be set before the tree is built, because the
-            // resource-based literals in the head and the form read their text from it. Calling
-            // base first lets the page framework finish its own setup before any child controls
-            // are added.
+            // No string resource was read, so this sets nothing. Calling base first lets the page
+            // framework finish its own setup before any child controls are added.
             this.SetStringResourcePointer(@__stringResource, 0);
             this.@__BuildControlTree(this);
         }

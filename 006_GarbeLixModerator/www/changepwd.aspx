@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="ASP.changepwd_aspx" ClassName="changepwd_page" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="ASP.detailedreport_aspx" ClassName="detailedreport_page" %>

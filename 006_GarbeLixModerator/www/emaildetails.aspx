@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="ASP.emaildetails_aspx" ClassName="emaildetails_page" %>

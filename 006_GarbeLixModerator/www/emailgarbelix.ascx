@@ -1,0 +1,1 @@
+<%@ Control Language="C#" Inherits="ASP.emailgarbelix_ascx" ClassName="emailgarbelix_control" %>

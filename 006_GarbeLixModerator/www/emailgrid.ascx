@@ -1,0 +1,1 @@
+<%@ Control Language="C#" Inherits="ASP.emailgrid_ascx" ClassName="emailgrid_control" %>

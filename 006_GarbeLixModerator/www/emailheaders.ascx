@@ -1,0 +1,1 @@
+<%@ Control Language="C#" Inherits="ASP.emailheaders_ascx" ClassName="emailheaders_control" %>

@@ -1,0 +1,1 @@
+<%@ Control Language="C#" Inherits="ASP.emailkeywords_ascx" ClassName="emailkeywords_control" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="ASP.error_aspx" ClassName="error_page" %>

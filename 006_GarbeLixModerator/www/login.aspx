@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="ASP.login_aspx" ClassName="login_page" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="ASP.myaccount_aspx" ClassName="myaccount_page" %>

@@ -1,0 +1,1 @@
+<%@ Control Language="C#" Inherits="ASP.navigator_ascx" ClassName="navigator_control" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="ASP.unsupportedbrowser_aspx" ClassName="unsupportedbrowser_page" %>

@@ -1,0 +1,1 @@
+<%@ Control Language="C#" Inherits="ASP.usermessage_ascx" ClassName="usermessage_control" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="ASP.warn_aspx" ClassName="warn_page" %>
