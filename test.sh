@@ -13,6 +13,11 @@ fi
 
 dotnet build GarbeLix.slnx -nologo -v q || exit 1
 
+# WinForms (the setup programs' message boxes and wizard) needs a display.
+Xvfb :97 -screen 0 1280x1024x24 >/dev/null 2>&1 & xvfb=$!
+export DISPLAY=:97
+trap 'kill $xvfb 2>/dev/null' EXIT
+
 runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe
 passed=0; failed=0; status=0
 for dll in tests/*/bin/Debug/*.Tests.dll; do
