@@ -24,6 +24,7 @@ namespace TdsServer
         bool v72;
         string database = "master";
         long tran;          // the open transaction's descriptor, 0 when none
+        int affected;       // rows changed by the last text run on MariaDB, -1 for none
 
         public Session(TcpClient client) { this.client = client; io = new TdsStream(client.GetStream()); }
 
@@ -147,7 +148,8 @@ namespace TdsServer
             int p = SkipHeaders(d);
             string sql = Encoding.Unicode.GetString(d, p, d.Length - p);
             Log("batch: " + Short(sql));
-            try { RunBatch(sql.Trim(), t); t.Done(Tokens.DoneTok, 0, 0, 0); }
+            affected = -1;
+            try { RunBatch(sql.Trim(), t); t.Done(Tokens.DoneTok, affected >= 0 ? Tokens.Count : (ushort)0, 0, Math.Max(affected, 0)); }
             catch (Exception e) { Fail(t, e, null, Tokens.DoneTok); }
         }
 
@@ -291,7 +293,7 @@ namespace TdsServer
             using (var cmd = new MySqlCommand(sql, db))
             {
                 if (ps != null) cmd.Parameters.AddRange(ps.ToArray());
-                using (var r = cmd.ExecuteReader()) Send(r, t, done);
+                using (var r = cmd.ExecuteReader()) { Send(r, t, done); affected = r.RecordsAffected; }
             }
         }
 
