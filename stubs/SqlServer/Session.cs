@@ -157,14 +157,21 @@ namespace TdsServer
         {
             var r = new BinaryReader(new MemoryStream(d));
             r.BaseStream.Position = SkipHeaders(d);
+            string proc = null;
+            try { RpcList(r, d.Length, t, ref proc); }
+            catch (Exception e) { Fail(t, e, proc, Tokens.DoneProc); }
+        }
+
+        void RpcList(BinaryReader r, int end, Tokens t, ref string proc)
+        {
             while (true)
             {
                 int n = r.ReadUInt16();
-                string proc = n == 0xFFFF ? (r.ReadUInt16() == 10 ? "sp_executesql" : "#" + n) : Encoding.Unicode.GetString(r.ReadBytes(n * 2));
+                proc = n == 0xFFFF ? (r.ReadUInt16() == 10 ? "sp_executesql" : "#" + n) : Encoding.Unicode.GetString(r.ReadBytes(n * 2));
                 r.ReadUInt16();
                 var ps = new List<Param>();
                 bool more = false;
-                while (r.BaseStream.Position < d.Length)
+                while (r.BaseStream.Position < end)
                 {
                     byte b = r.ReadByte();
                     if (b == 0x80 || b == 0xFF || b == 0xFE) { more = true; break; }
