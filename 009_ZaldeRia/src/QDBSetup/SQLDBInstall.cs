@@ -269,11 +269,11 @@ namespace QDBSetup
 				sErr = Program.m_res["ERRCreateDB"].Value + " " + sDBName;
 			}
 			else if( iServerVersion >= 9
-			 && !GetEmbeddedFile("QDBSetup", "sql2005_create.sql", out tsqlstrm, out sErr) )
+			 && !GetEmbeddedFile("QDBSetup", "sql2005_create.sql", out tsqlstrm, out sDetails) )
 			{
 				sErr = Program.m_res["ERRLoadRsrc"].Value + " sql2005_create.sql";
 			}
-			else if( !qusers.RunTSQL(tsqlstrm, true, out sErr) )
+			else if( !qusers.RunTSQL(tsqlstrm, true, out sDetails) )
 			{
 				sErr = Program.m_res["ERRInstallDB"].Value;
 			}
@@ -336,21 +336,21 @@ namespace QDBSetup
 
 				// Invalidate DB
 				if( iServerVersion >= 9
-				 && !GetEmbeddedFile("QDBSetup", "sql2005_drop.sql", out tsqlstrm, out sErr) )
+				 && !GetEmbeddedFile("QDBSetup", "sql2005_drop.sql", out tsqlstrm, out sDetails) )
 				{
 					sErr = Program.m_res["ERRLoadRsrc"].Value + " sql2005_drop.sql";
 				}
-				else if( !qusers.RunTSQL(tsqlstrm, false, out sErr) )
+				else if( !qusers.RunTSQL(tsqlstrm, false, out sDetails) )
 				{
 					sErr = Program.m_res["ERRClearDB"].Value;
 				}
 				// Overwrite database
 				else if( iServerVersion >= 9
-				 && !GetEmbeddedFile("QDBSetup", "sql2005_create.sql", out tsqlstrm, out sErr) )
+				 && !GetEmbeddedFile("QDBSetup", "sql2005_create.sql", out tsqlstrm, out sDetails) )
 				{
 					sErr = Program.m_res["ERRLoadRsrc"].Value + " sql2005_create.sql";
 				}
-				else if( !qusers.RunTSQL(tsqlstrm, true, out sErr) )
+				else if( !qusers.RunTSQL(tsqlstrm, true, out sDetails) )
 				{
 					sErr = Program.m_res["ERRInstallDB"].Value;
 				}
