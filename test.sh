@@ -16,12 +16,15 @@ dotnet build GarbeLix.slnx -nologo -v q || exit 1
 # WinForms (the setup programs' message boxes and wizard) needs a display.
 Xvfb :97 -screen 0 1280x1024x24 >/dev/null 2>&1 & xvfb=$!
 export DISPLAY=:97
-trap 'kill $xvfb 2>/dev/null' EXIT
+# The SQL Server stand-in with the quarantine database (create script and sample data).
+bash stubs/SqlServer/start.sh || exit 1
+trap 'kill $xvfb 2>/dev/null; bash stubs/SqlServer/stop.sh' EXIT
+bash stubs/SampleData/create-db.sh || exit 1
 
 runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe
 passed=0; failed=0; status=0
 for dll in tests/*/bin/Debug/*.Tests.dll; do
-  out=$(cd "$(dirname "$dll")" && mono "$runner" "$(basename "$dll")" 2>&1); rc=$?
+  out=$(cd "$(dirname "$dll")" && mono "$runner" "$(basename "$dll")" -noshadow 2>&1); rc=$?
   echo "$out"
   [ $rc -eq 0 ] || status=1
   line=$(echo "$out" | grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' | tail -1)
