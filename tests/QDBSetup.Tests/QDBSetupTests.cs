@@ -33,7 +33,7 @@ public class QDBSetupTests
         DropDb();
         SQLDBInstall inst = new SQLDBInstall();
         string sErr;
-        Assert.Equal(0, inst.InstallNew(Srv, Db, User, Pass, false, out sErr));
+        Assert.True(inst.InstallNew(Srv, Db, User, Pass, false, out sErr) == 0, sErr);
         return inst;
     }
 
