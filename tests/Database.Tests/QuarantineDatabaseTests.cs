@@ -10,10 +10,12 @@ namespace Database.Tests
     /// <summary>Reloads stubs/SampleData before the tests, so each run starts from the same rows.</summary>
     public class SampleData
     {
+        public static readonly string Database = Environment.GetEnvironmentVariable("GLX_DATABASE") ?? "GarbeLixQuar";
+
         public SampleData()
         {
             string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
-            var p = Process.Start(new ProcessStartInfo("bash", "stubs/SampleData/load.sh") { WorkingDirectory = root, UseShellExecute = false });
+            var p = Process.Start(new ProcessStartInfo("bash", "stubs/SampleData/load.sh " + Database) { WorkingDirectory = root, UseShellExecute = false });
             p.WaitForExit();
             if (p.ExitCode != 0) throw new Exception("stubs/SampleData/load.sh failed");
         }
@@ -23,7 +25,7 @@ namespace Database.Tests
     public class QuarantineDatabaseTests : IClassFixture<SampleData>
     {
         private readonly IMFConnection db = new IMFConnection(
-            "Driver={ODBC Driver 13 for SQL Server};Server=127.0.0.1,1433;Database=GarbeLixQuar;Uid=" +
+            "Driver={ODBC Driver 13 for SQL Server};Server=127.0.0.1,1433;Database=" + SampleData.Database + ";Uid=" +
             (Environment.GetEnvironmentVariable("GLX_SQL_USER") ?? "glxadmin") + ";Pwd=" +
             (Environment.GetEnvironmentVariable("GLX_SQL_PASSWORD") ?? "GlxAdmin#1") + ";", 30);
 
