@@ -842,7 +842,8 @@ namespace ASP {
             global::GarbeLix.Moderator.EmailSummaryControl @__ctrl;
 
             #line 20 ".\emailsummary.ascx"
-            @__ctrl = new global::GarbeLix.Moderator.EmailSummaryControl();
+            // The control's class is compiled by the site from ~/emailsummary.ascx, which holds its markup.
+            @__ctrl = (global::GarbeLix.Moderator.EmailSummaryControl)this.LoadControl("~/emailsummary.ascx");
 
             #line default
             #line hidden
@@ -1032,7 +1033,8 @@ namespace ASP {
             global::GarbeLix.Moderator.EmailSmtpControl @__ctrl;
 
             #line 20 ".\emailsmtp.ascx"
-            @__ctrl = new global::GarbeLix.Moderator.EmailSmtpControl();
+            // The control's class is compiled by the site from ~/emailsmtp.ascx, which holds its markup.
+            @__ctrl = (global::GarbeLix.Moderator.EmailSmtpControl)this.LoadControl("~/emailsmtp.ascx");
 
             #line default
             #line hidden
