@@ -20,9 +20,9 @@ namespace ASP
     public class emailkeywords_ascx : GarbeLix.Moderator.EmailKeywordsControl
     {
         /// <summary>
-        /// Shared by every instance in the application domain. The string resource is read by the
-        /// first constructor only, and later instances reuse it. There is no lock, so two first
-        /// requests at the same moment may each read it.
+        /// Shared by every instance in the application domain. The page compiler's string resource
+        /// is not in this build (Mono cannot read one either) and this control's markup needs none,
+        /// so none is read and __stringResource stays null.
         /// </summary>
         private static bool __initialized = false;
 
@@ -35,10 +35,8 @@ namespace ASP
             // relative to this virtual path, so changing it would break every resource lookup
             // below.
             this.AppRelativeVirtualPath = "~/emailkeywords.ascx";
-            // Later constructions skip the read and keep the first value.
             if ((emailkeywords_ascx.__initialized == false))
             {
-                emailkeywords_ascx.__stringResource = this.ReadStringResource();
                 emailkeywords_ascx.__initialized = true;
             }
         }
@@ -532,9 +530,8 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         protected override void FrameworkInitialize()
         {
-            // The base initialization runs first. Then the shared string resource is registered
-            // before the tree is built. Building the tree earlier would run before that pointer is
-            // set.
+            // The base initialization runs first. No string resource was read, so the pointer set
+            // here is null; the tree below takes nothing from it.
             base.FrameworkInitialize();
             this.SetStringResourcePointer(emailkeywords_ascx.__stringResource, 0);
             this.__BuildControlTree(this);
