@@ -31,12 +31,12 @@ namespace GarbeLix.Moderator
             log.Debug(">> Page_PreRender");
             try
             {
-                // Without right 8192 the user is sent to the summary page instead of seeing these
-                // processing details; Response.Redirect ends the request, so the fields below are
-                // not filled.
+                // Without right 8192 the user is sent to the details page, which opens on its
+                // summary tab, instead of seeing these processing details; Response.Redirect ends
+                // the request, so the fields below are not filled.
                 if ((UserInfo.Rights & 8192) == 0)
                 {
-                    string url = "~/emailsummary.aspx?id=" + Server.UrlEncode(EmailID); log.DebugFormat("Redirecting to {0}", url);
+                    string url = "~/emaildetails.aspx?id=" + Server.UrlEncode(EmailID); log.DebugFormat("Redirecting to {0}", url);
                     Response.Redirect(url);
                 }
 

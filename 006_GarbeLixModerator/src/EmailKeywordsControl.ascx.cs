@@ -38,8 +38,8 @@ namespace GarbeLix.Moderator
                 if ((UserInfo.Rights & (int) UserRights.MdrEmailIpUser) == 0)
                 {
                     // The currently logged-on user does not have permission to see the Keywords tab.
-                    // Redirect them back to the Summary tab.
-                    string url = "~/emailsummary.aspx?id=" + Server.UrlEncode(EmailID);
+                    // Redirect them back to the Summary tab, the first tab of the details page.
+                    string url = "~/emaildetails.aspx?id=" + Server.UrlEncode(EmailID);
                     log.DebugFormat("Redirecting to {0}", url);
                     // Response.Redirect(string) ends the response by throwing
                     // ThreadAbortException, so nothing below runs for a user without the bit. The
