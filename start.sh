@@ -35,7 +35,8 @@ CFG
 running() { [ -f "$1" ] && kill -0 "$(cat "$1")" 2>/dev/null; }
 
 if ! running "$run/fastcgi.pid"; then
-  MONO_IOMAP=all fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:9000 >"$run/fastcgi.log" 2>&1 &
+  # ASP.NET loads bin/ from a shadow copy: the ValiDat stand-in (libvalidat.so) is found on the path.
+  MONO_IOMAP=all LD_LIBRARY_PATH="$site/bin" fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:9000 >"$run/fastcgi.log" 2>&1 &
   echo $! > "$run/fastcgi.pid"
 fi
 
@@ -70,9 +71,10 @@ http {
 NGX
 running "$ngx/nginx.pid" || nginx -c "$ngx/nginx.conf"
 
-# The first request compiles the site; wait for the login page.
+# The first request compiles the site; wait for the login page (as a browser the pages support).
+ua="Mozilla/5.0 (X11; Linux aarch64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0.0.0 Safari/537.36"
 for i in $(seq 120); do
-  if curl -s -o /dev/null -w '%{http_code}' http://127.0.0.1:8080/login.aspx 2>/dev/null | grep -q 200; then
+  if curl -s -A "$ua" -o /dev/null -w '%{http_code}' http://127.0.0.1:8080/login.aspx 2>/dev/null | grep -q 200; then
     echo "Moderator site: http://127.0.0.1:8080/login.aspx"
     exit 0
   fi

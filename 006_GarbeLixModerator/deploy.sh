@@ -14,7 +14,8 @@ mkdir -p "$site/bin" "$site/App_Data"
 cp -r "$here/www/." "$site/"
 # emailsummary.ascx (markup of 006's EmailSummaryControl) ships from 007's deploy folder, where it is kept.
 cp "$here/../007_ASP/src/moderator_deploy/emailsummary.ascx" "$site/"
-cp "$out"/*.dll "$out"/*.config "$out"/*.so "$site/bin/"
+# A new file each time (never overwritten in place): a running site has libvalidat.so mapped.
+cp --remove-destination "$out"/*.dll "$out"/*.config "$out"/*.so "$site/bin/"
 # jQuery from npm (1.5.1 is the oldest it serves), under the name the pages load; its browser
 # build sets window.jQuery / window.$ when loaded by a page.
 if [ ! -f "$run/npm/node_modules/jquery/package.json" ]; then
