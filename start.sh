@@ -36,7 +36,7 @@ running() { [ -f "$1" ] && kill -0 "$(cat "$1")" 2>/dev/null; }
 
 if ! running "$run/fastcgi.pid"; then
   # ASP.NET loads bin/ from a shadow copy: the ValiDat stand-in (libvalidat.so) is found on the path.
-  MONO_IOMAP=all LD_LIBRARY_PATH="$site/bin" fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:9000 >"$run/fastcgi.log" 2>&1 &
+  (cd "$run" && MONO_IOMAP=all LD_LIBRARY_PATH="$site/bin" exec fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:9000 >"$run/fastcgi.log" 2>&1) &
   echo $! > "$run/fastcgi.pid"
 fi
 
