@@ -16,10 +16,12 @@ dotnet build GarbeLix.slnx -nologo -v q || exit 1
 # WinForms (the setup programs' message boxes and wizard) needs a display.
 Xvfb :97 -screen 0 1280x1024x24 >/dev/null 2>&1 & xvfb=$!
 export DISPLAY=:97
-# The SQL Server stand-in with the quarantine database (create script and sample data).
-bash stubs/SqlServer/start.sh || exit 1
-trap 'kill $xvfb 2>/dev/null; bash stubs/SqlServer/stop.sh' EXIT
-bash stubs/SampleData/create-db.sh || exit 1
+# The SQL Server stand-in with the quarantine database and its sample data, and the moderator site
+# on it; the data layer's tests get a database of their own.
+bash start.sh || exit 1
+trap 'kill $xvfb 2>/dev/null; bash stop.sh' EXIT
+export GLX_DATABASE=GarbeLixQuarData
+bash stubs/SampleData/create-db.sh $GLX_DATABASE && bash stubs/SampleData/load.sh $GLX_DATABASE || exit 1
 
 runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe
 passed=0; failed=0; status=0
