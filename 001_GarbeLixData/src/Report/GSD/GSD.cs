@@ -582,7 +582,7 @@ namespace GarbeLix.Data.Report.GSD
                             sclMap.Add(date, new DailySCL(date));                       
                         }
                         int emailCount = Convert.ToInt32(r["EmailCount"]);
-						sclMap[date].SCL[sclIndex] = emailCount;
+						sclMap[date].SCL[sclIndex] += emailCount;
 						log.DebugFormat("date={0}, SCL={1}, Count={2}", date, sclNew, emailCount);
 					}
 	
