@@ -109,7 +109,9 @@ namespace ASP
             scriptManager.EnablePartialRendering = true;
 
             ScriptReference webkitScript = new ScriptReference();
-            webkitScript.Path = "~/scripts/webkit.js";
+            // Mono's ScriptReference writes a Path as it is given (no "~/" resolution), so the path
+            // is relative to the page, which sits at the site root.
+            webkitScript.Path = "scripts/webkit.js";
             scriptManager.Scripts.Add(webkitScript);
 
             return scriptManager;

@@ -27,14 +27,10 @@ namespace ASP
             // The virtual path is set before the shared resource is read, because resource lookups
             // for this control are resolved against this path.
             this.AppRelativeVirtualPath = "~/emailgrid.ascx";
-            // The string resource is read only by the first instance built in the application
-            // domain. Every later instance reuses the static copy that FrameworkInitialize points
-            // at.
+            // The page compiler's string resource is not in this build (Mono cannot read one
+            // either), so no resource is read and the render method carries its script text.
             if ((global::ASP.emailgrid_ascx.__initialized == false))
             {
-                global::ASP.emailgrid_ascx.__stringResource = this.ReadStringResource();
-                // The flag is set only after the resource is stored. An instance that sees true
-                // therefore never points at an unset resource.
                 global::ASP.emailgrid_ascx.__initialized = true;
             }
         }
@@ -141,7 +137,9 @@ namespace ASP
         private global::GarbeLix.Moderator.EmailFilterControl __BuildControlEmailFilter()
         {
             global::GarbeLix.Moderator.EmailFilterControl @__ctrl;
-            @__ctrl = new global::GarbeLix.Moderator.EmailFilterControl();
+            // The filter has markup only (emailfilter.ascx over 006's EmailFilterControl): ASP.NET
+            // compiles it at run time, so it is loaded by its path.
+            @__ctrl = (global::GarbeLix.Moderator.EmailFilterControl)this.LoadControl("~/emailfilter.ascx");
             this.EmailFilter = @__ctrl;
             @__ctrl.InitializeAsUserControl(this.Page);
             @__ctrl.ID = "EmailFilter";
@@ -973,9 +971,7 @@ namespace ASP
                     "<script type=\"text/javascript\">\r\n<!--\r\n    var multiselect, singleselect;\r\n    fun" +
                     "ction DeleteAdministrators() { return confirm(\'");
             __w.Write(this.GetLocalResourceObject("msg.DeleteAdmins").ToString());
-            // Writes a fixed slice of the shared string resource, starting at offset 0 with length
-            // 264.
-            this.WriteUTF8ResourceString(__w, 0, 264, true);
+            __w.Write("\');\r\n    }\r\n    $(function () {\r\n        var popupMsg = \'");
             // AlertMessage is written into the script and then shown in an alert when it is not
             // empty.
             __w.Write(this.AlertMessage);
@@ -988,9 +984,20 @@ namespace ASP
             __w.Write(this.GetLocalResourceObject("msg.ConfirmDelete").ToString());
             __w.Write("\');\r\n    }\r\n    function confirmResubmit() {\r\n        return confirm(\'");
             __w.Write(this.GetLocalResourceObject("msg.ConfirmResubmit").ToString());
-            // The next slice starts where the previous one ended (0 + 264 = 264) and runs for 2501
-            // characters.
-            this.WriteUTF8ResourceString(__w, 264, 2501, true);
+            // The ticked rows are counted by the class of the panel around their check box
+            // (GridViewRowDataBound: nodelete, noresubmit, ..._accepted).
+            __w.Write("\');\r\n    }\r\n    function HighlightRowLocal(chk) {\r\n        HighlightRow(chk);\r\n    }\r\n" +
+                    "    function countSelected(form, name) {\r\n        var c = { all: 0, nodelete: 0, noresubmit: 0, accepted: 0 };\r\n" +
+                    "        var boxes = getCheckBoxes(form, name);\r\n        for (var i = 0; i < boxes.length; i++) {\r\n" +
+                    "            if (!boxes[i].checked) continue;\r\n            var p = boxes[i].parentNode;\r\n" +
+                    "            while (p && p.tagName != \'DIV\') p = p.parentNode;\r\n" +
+                    "            var cls = \'_\' + (p ? p.className : \'\') + \'_\';\r\n            c.all++;\r\n" +
+                    "            if (cls.indexOf(\'_nodelete_\') >= 0) c.nodelete++;\r\n" +
+                    "            if (cls.indexOf(\'_noresubmit_\') >= 0) c.noresubmit++;\r\n" +
+                    "            if (cls.indexOf(\'_accepted_\') >= 0) c.accepted++;\r\n        }\r\n        return c;\r\n    }\r\n" +
+                    "    function checkMultiDelete(form, name) {\r\n        var c = countSelected(form, name);\r\n" +
+                    "        var count_nodelete = c.nodelete, count_accepted = c.accepted;\r\n        if (c.all == 0) {\r\n" +
+                    "            alert(\'");
             __w.Write(this.GetLocalResourceObject("msg.SelectEmails").ToString());
             __w.Write("\');\r\n            return false;\r\n        }\r\n        else if (count_nodelete > 0" +
                     ") {\r\n            alert(\'");
@@ -1000,9 +1007,9 @@ namespace ASP
             __w.Write(this.GetLocalResourceObject("msg.DeleteWarningMulti").ToString());
             __w.Write("\');\r\n        }*/\r\n        else {\r\n            return confirm(\'");
             __w.Write(this.GetLocalResourceObject("msg.ConfirmMultiDelete").ToString());
-            // This slice starts at 264 + 2501 = 2765 and runs for 329 characters. Editing the
-            // resource means updating every offset and length so the slices stay contiguous.
-            this.WriteUTF8ResourceString(__w, 2765, 329, true);
+            __w.Write("\');\r\n        }\r\n    }\r\n    function checkMultiResubmit(form, name) {\r\n" +
+                    "        var c = countSelected(form, name);\r\n        var count_noresubmit = c.noresubmit, count_accepted = c.accepted;\r\n" +
+                    "        if (c.all == 0) {\r\n            alert(\'");
             __w.Write(this.GetLocalResourceObject("msg.SelectEmails").ToString());
             __w.Write("\');\r\n            return false;\r\n        }\r\n        else if (count_noresubmit >" +
                     " 0) {\r\n            alert(\'");
@@ -1039,8 +1046,8 @@ namespace ASP
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize()
         {
-            // The base initialisation runs first. Then the resource pointer is set, so the render
-            // method's resource slices resolve. Only then is the control tree built.
+            // No string resource was read, so the pointer sets nothing; the base initialisation
+            // runs first and then the control tree is built.
             base.FrameworkInitialize();
             base.SetStringResourcePointer(global::ASP.emailgrid_ascx.__stringResource, 0);
             this.__BuildControlTree(this);
