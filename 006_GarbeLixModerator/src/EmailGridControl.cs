@@ -683,7 +683,7 @@ namespace GarbeLix.Moderator
             {
                 Response.Redirect("~/warn.aspx?m=noserveraccess");
             }
-            else if (e.Message.IndexOf("'User does not have permission to view this email.'", StringComparison.OrdinalIgnoreCase) >= 0)
+            else if (e.Message.IndexOf("User does not have permission to view this email.", StringComparison.OrdinalIgnoreCase) >= 0)
             {
                 Response.Redirect("~/warn.aspx?m=noemailpermissions");
             }
