@@ -1,14 +1,14 @@
-// Check box helpers of the e-mail list (emailgrid): the row check boxes share one id ending,
-// e.g. "chkSelect", inside the grid's rows.
+// Check box helpers of the e-mail list (emailgrid): the row check boxes share one control id,
+// e.g. "chkSelect", which ends their form names (their client ids may carry a row suffix).
 
-// The check boxes of form whose id ends with "_" + name.
+// The check boxes of form whose name ends with "$" + name.
 function getCheckBoxes(form, name) {
     var found = [];
     var inputs = form.getElementsByTagName('input');
-    var end = '_' + name;
+    var end = '$' + name;
     for (var i = 0; i < inputs.length; i++) {
-        var id = inputs[i].id || '';
-        if (inputs[i].type == 'checkbox' && id.length >= end.length && id.substring(id.length - end.length) == end) {
+        var n = inputs[i].name || '';
+        if (inputs[i].type == 'checkbox' && n.length >= end.length && n.substring(n.length - end.length) == end) {
             found.push(inputs[i]);
         }
     }
