@@ -24,8 +24,7 @@ namespace ASP
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public emailgrid_ascx()
         {
-            // The virtual path is set before the shared resource is read, because resource lookups
-            // for this control are resolved against this path.
+            // Local resource lookups for this control are resolved against this path.
             this.AppRelativeVirtualPath = "~/emailgrid.ascx";
             // The page compiler's string resource is not in this build (Mono cannot read one
             // either), so no resource is read and the render method carries its script text.
