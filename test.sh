@@ -25,7 +25,9 @@ bash stubs/SampleData/create-db.sh $GLX_DATABASE && bash stubs/SampleData/load.s
 
 runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe
 passed=0; failed=0; status=0
-for dll in tests/*/bin/Debug/*.Tests.dll; do
+for dir in tests/*/; do
+  dll=${dir}bin/Debug/$(basename "$dir").dll
+  [ -f "$dll" ] || { echo "$dll was not built"; failed=$((failed + 1)); status=1; continue; }
   out=$(cd "$(dirname "$dll")" && mono "$runner" "$(basename "$dll")" -noshadow 2>&1); rc=$?
   echo "$out"
   [ $rc -eq 0 ] || status=1
