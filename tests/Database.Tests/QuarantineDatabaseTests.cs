@@ -73,6 +73,27 @@ namespace Database.Tests
         }
 
         [Fact]
+        public void ResubmitOfSeveralRowsIsOneTransaction()
+        {
+            int total;
+            const string rows = "[Email].[ID] IN (10,11)";
+            var t = db.BeginTransaction();
+            db.ResubmitEmail(1, "10", t);
+            var e = Assert.ThrowsAny<Exception>(() => db.ResubmitEmail(1, "35", t));
+            Assert.Contains("E-mail has already been moderated.", e.Message);
+            t.Rollback();
+            db.GetPagedUserEmails(1, 1, 10, out total, null, rows);
+            Assert.Equal(2, total);
+
+            t = db.BeginTransaction();
+            db.ResubmitEmail(1, "10", t);
+            db.ResubmitEmail(1, "11", t);
+            t.Commit();
+            db.GetPagedUserEmails(1, 1, 10, out total, null, rows);
+            Assert.Equal(0, total);
+        }
+
+        [Fact]
         public void GeneralReportTotals()
         {
             var gsd = db.GeneralSpamDetectionReport(1);

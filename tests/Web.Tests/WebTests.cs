@@ -14,7 +14,7 @@ namespace Web.Tests
     class Browser
     {
         static readonly string Base = Environment.GetEnvironmentVariable("GLX_SITE_URL") ?? "http://127.0.0.1:8080/";
-        const string Agent = "Mozilla/5.0 (X11; Linux aarch64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0.0.0 Safari/537.36";
+        public string Agent = "Mozilla/5.0 (X11; Linux aarch64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0.0.0 Safari/537.36";
         readonly CookieContainer cookies = new CookieContainer();
         public string Url, Html;
 
@@ -104,6 +104,25 @@ namespace Web.Tests
             {
                 Assert.True(new Browser().LogIn("auditor", "Audit#New1").ChangePassword("Audit#New1", "Audit#2024", "passwordChanged"));
             }
+        }
+
+        [Fact]
+        public void LogOutReturnsToTheLoginPage()
+        {
+            var b = new Browser().LogIn("jdoe", "Jdoe#2024");
+            b.Post("myaccount.aspx", new Dictionary<string, string> { { "__EVENTTARGET", "ctl00$LogoutBtn" } });
+            Assert.Equal("/login.aspx", b.Url);
+            Assert.Equal("/login.aspx", b.Get("myaccount.aspx").Url);
+        }
+
+        [Fact]
+        public void DisabledUserAndOldBrowserGetTheirErrorPages()
+        {
+            var b = new Browser().LogIn("olduser", "Old#2024");
+            Assert.Equal("/error.aspx", b.Url);
+            Assert.Contains("disabled", b.Html);
+            var old = new Browser { Agent = "Mozilla/4.0 (compatible; MSIE 5.5; Windows NT 5.0)" };
+            Assert.Equal("/unsupportedbrowser.aspx", old.Get("login.aspx").Url);
         }
 
         [Fact]
