@@ -77,6 +77,8 @@ namespace GarbeLix.Data
             q.ParameterName = p.ParameterName;
             q.DbType = p.DbType;
             if (p.Size > 0) q.Size = p.Size;
+            q.Precision = p.Precision;
+            q.Scale = p.Scale;
             q.Direction = p.Direction;
             q.Value = p.Value ?? DBNull.Value;
             return q;

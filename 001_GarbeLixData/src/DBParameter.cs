@@ -270,6 +270,32 @@ namespace GarbeLix.Data
             }
         }
 
+        /// <summary>
+        /// srcColumn ties the parameter to a DataTable column, so a data adapter can fill the value
+        /// from each row during an update.
+        /// Private, so that a string value binds to the (name, type, size, object value) overload.
+        /// </summary>
+        private DBParameter(string name, DbType dataType, Int32 size, string srcColumn)
+        {
+            log.DebugFormat("DBParameter(name={0},dataType={1},size={2},srcColumn={3})",
+                            name, dataType, size, srcColumn);
+
+            provider = DBConnection.DefaultProvider;
+
+            switch (provider)
+            {
+                case DBProvider.ODBC:
+                    parameter = new OdbcParameter(name, OdbcType.Int, size, srcColumn);
+                    parameter.DbType = dataType;
+                    break;
+
+                case DBProvider.SQL:
+                    parameter = new SqlParameter(name, SqlDbType.Int, size, srcColumn);
+                    parameter.DbType = dataType;
+                    break;
+            }
+        }
+
         public DBParameter(DBProvider provider, string name, DbType dataType, Int32 size, string srcColumn)
         {
             log.DebugFormat("DBParameter(provider={0},name={1},dataType={2},size={3},srcColumn={4})",
