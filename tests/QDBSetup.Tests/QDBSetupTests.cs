@@ -90,7 +90,7 @@ public class QDBSetupTests
     public void UnknownSwitchShowsUsage()
     {
         List<string> texts = new List<string>();
-        int iRet = WithDialogsClosed(texts, () => (int)typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static)
+        int iRet = Dialogs.WithDialogsClosed(texts, () => (int)typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static)
                                                       .Invoke(null, new object[] { new string[] { "/Bogus" } }));
         Assert.Equal(1, iRet);
         Assert.StartsWith("Usage:", Assert.Single(texts));
@@ -142,24 +142,5 @@ public class QDBSetupTests
         Assert.Equal(IniConfig.FormStrings["QDBSetup"]["lblFinalSuccess"].Value, finish.Controls[0].Controls["lblFinalResult"].Text);
         ((Button)wiz.Controls["m_btnFinish"]).PerformClick();
         Assert.Equal(QDETECT.VEROK, Check(new SQLDBInstall()));
-    }
-
-    // Runs run() while a timer closes each MessageBox it shows, keeping the boxes' texts.
-    static int WithDialogsClosed(List<string> texts, Func<int> run)
-    {
-        Timer timer = new Timer { Interval = 200 };
-        timer.Tick += delegate
-        {
-            foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
-            {
-                FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (fi == null) continue;
-                texts.Add((string)fi.GetValue(f));
-                f.Close();
-            }
-        };
-        timer.Start();
-        try { return run(); }
-        finally { timer.Dispose(); }
     }
 }

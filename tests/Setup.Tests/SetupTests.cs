@@ -87,25 +87,12 @@ public class SetupTests
         string logFile = Path.ChangeExtension(asm.Location, ".log");
         File.Delete(logFile);
         List<string> texts = new List<string>();
-        Timer timer = new Timer { Interval = 200 };
-        timer.Tick += delegate
-        {
-            foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
-            {
-                FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (fi == null) continue;
-                texts.Add((string)fi.GetValue(f));
-                f.Close();
-            }
-        };
-        timer.Start();
         try
         {
-            return (int)asm.EntryPoint.Invoke(null, new object[] { args });
+            return Dialogs.WithDialogsClosed(texts, () => (int)asm.EntryPoint.Invoke(null, new object[] { args }));
         }
         finally
         {
-            timer.Dispose();
             box = texts.SingleOrDefault();
             log = File.Exists(logFile) ? File.ReadAllText(logFile) : "";
         }
