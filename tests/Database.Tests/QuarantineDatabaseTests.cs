@@ -46,6 +46,11 @@ namespace Database.Tests
             Assert.Equal(new[] { "18", "28" }, rows.Select(r => r.EmailID).ToArray());
             Assert.Equal("Pills delivered overnight", rows[0].SubjectHdr);
             Assert.True(rows[0].CanDelete);
+            // A page past the end of the filtered list gives its last page.
+            rows = db.GetPagedUserEmails(1, 5, 2, out total, "SubjectHdr ASC, JobTime ASC",
+                IMFConnection.GetWhereClauseSender("*@cheap-pharma.example"));
+            Assert.Equal(4, total);
+            Assert.Equal(new[] { "18", "28" }, rows.Select(r => r.EmailID).ToArray());
         }
 
         [Fact]

@@ -294,7 +294,8 @@ BEGIN
   IF pPageSize IS NULL OR pPageSize <= 0 THEN
     SET pPageSize = GREATEST(pTotalRecords, 1);
   END IF;
-  SET vFirst = (GREATEST(COALESCE(pCurrentPage, 1), 1) - 1) * pPageSize;
+  -- A page past the end (the list was narrowed) gives the last page.
+  SET vFirst = (LEAST(GREATEST(COALESCE(pCurrentPage, 1), 1), GREATEST(CEIL(pTotalRecords / pPageSize), 1)) - 1) * pPageSize;
   SELECT e.ID AS EmailID, e.JobTime, e.SCLNew, e.EMLAction, e.FromHdr, e.ToHdr, e.SubjectHdr,
          _CanDelete(pUserID, e.ID) AS CanDelete, _CanResubmit(pUserID, e.ID) AS CanResubmit
   FROM tmpGlxList t JOIN Email e ON e.ID = t.ID
