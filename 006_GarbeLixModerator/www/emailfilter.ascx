@@ -75,9 +75,9 @@
                 <asp:CheckBox ID="cbDateTo" runat="server" Text="to" />
                 <asp:TextBox ID="tbDateTo" runat="server" CssClass="date" />
                 <glx:MELSALIAImageButton ID="DateToBtn" runat="server" ImageUrl="~/images/calendar.gif" OnClientClick="return false;" />
-                <cc1:CalendarExtender ID="calSpecificDay" runat="server" TargetControlID="tbSpecificDay" />
-                <cc1:CalendarExtender ID="calDateFrom" runat="server" TargetControlID="tbDateFrom" />
-                <cc1:CalendarExtender ID="calDateTo" runat="server" TargetControlID="tbDateTo" />
+                <cc1:CalendarExtender ID="calSpecificDay" runat="server" TargetControlID="tbSpecificDay" PopupButtonID="SpecificDayBtn" />
+                <cc1:CalendarExtender ID="calDateFrom" runat="server" TargetControlID="tbDateFrom" PopupButtonID="DateFromBtn" />
+                <cc1:CalendarExtender ID="calDateTo" runat="server" TargetControlID="tbDateTo" PopupButtonID="DateToBtn" />
             </span>
         </td>
         <td class="nowrap">
