@@ -108,7 +108,7 @@ namespace AjaxControlToolkit
             box.addEventListener('input', function () { window.ValidatorUpdateDisplay(v, v.evaluationfunction(v)); });
         }
         tip.innerHTML = v.errormessage;
-        tip.style.display = (arguments.length > 1 ? valid : v.isvalid) ? 'none' : 'inline';
+        tip.style.display = valid ? 'none' : 'inline';
     };
 }";
 
