@@ -610,7 +610,7 @@ namespace GarbeLix.Data
             log.DebugFormat("GetWhereClauseDate(jobLocalTime={0})", jobLocalTime);
             DateTime jobUTCTime = jobLocalTime.ToUniversalTime();
             var nt = jobUTCTime.AddDays(1);
-            string retval = string.Format("(JobTime >= '{0}' AND JobTime < '{1}')", jobUTCTime.ToString("MM/dd/yyyy HH:mm:ss"), nt.ToString("MM/dd/yyyy HH:mm:ss"));
+            string retval = string.Format("(JobTime >= '{0}' AND JobTime < '{1}')", jobUTCTime.ToString("yyyy-MM-dd'T'HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), nt.ToString("yyyy-MM-dd'T'HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
             log.DebugFormat("Filter: {0}", retval);
             return retval;
         }
@@ -619,7 +619,7 @@ namespace GarbeLix.Data
             log.DebugFormat("GetWhereClauseDateRange(jobLocalTimeFrom={0},jobLocalTimeTo={1})", jobLocalTimeFrom, jobLocalTimeTo);
             DateTime jobUTCTimeFrom = jobLocalTimeFrom.ToUniversalTime();
             DateTime jobUTCTimeTo = jobLocalTimeTo.AddDays(1).ToUniversalTime();
-            string retval = string.Format("(JobTime >= '{0}' AND JobTime < '{1}')", jobUTCTimeFrom.ToString("MM/dd/yyyy HH:mm:ss"), jobUTCTimeTo.ToString("MM/dd/yyyy HH:mm:ss"));
+            string retval = string.Format("(JobTime >= '{0}' AND JobTime < '{1}')", jobUTCTimeFrom.ToString("yyyy-MM-dd'T'HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), jobUTCTimeTo.ToString("yyyy-MM-dd'T'HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
             log.DebugFormat("Filter: {0}", retval);
             return retval;
         }
@@ -627,7 +627,7 @@ namespace GarbeLix.Data
         {
             log.DebugFormat("GetWhereClauseDateFrom(jobLocalTime={0})", jobLocalTime);
             DateTime jobUTCTime = jobLocalTime.ToUniversalTime();
-            string retval = string.Format("(JobTime >= '{0}')", jobUTCTime.ToString("MM/dd/yyyy HH:mm:ss"));
+            string retval = string.Format("(JobTime >= '{0}')", jobUTCTime.ToString("yyyy-MM-dd'T'HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
             log.DebugFormat("Filter: {0}", retval);
             return retval;
         }
@@ -636,7 +636,7 @@ namespace GarbeLix.Data
         {
             log.DebugFormat("GetWhereClauseDateTo(jobLocalTime={0})", jobLocalTime);
             DateTime jobUTCTime = jobLocalTime.AddDays(1).ToUniversalTime();
-            string retval = string.Format("(JobTime < '{0}')", jobUTCTime.ToString("MM/dd/yyyy HH:mm:ss"));
+            string retval = string.Format("(JobTime < '{0}')", jobUTCTime.ToString("yyyy-MM-dd'T'HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
             log.DebugFormat("Filter: {0}", retval);
             return retval;
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using GarbeLix.Data;
 using Xunit;
 
@@ -39,7 +40,8 @@ namespace Data.Tests
             var from = new DateTime(2026, 3, 1, 0, 0, 0, DateTimeKind.Local);
             var to = new DateTime(2026, 3, 2, 0, 0, 0, DateTimeKind.Local);
             string expected = string.Format("(JobTime >= '{0}' AND JobTime < '{1}')",
-                from.ToUniversalTime().ToString("MM/dd/yyyy HH:mm:ss"), to.AddDays(1).ToUniversalTime().ToString("MM/dd/yyyy HH:mm:ss"));
+                from.ToUniversalTime().ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture),
+                to.AddDays(1).ToUniversalTime().ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture));
             Assert.Equal(expected, IMFConnection.GetWhereClauseDateRange(from, to));
         }
     }
