@@ -1,4 +1,5 @@
 using System.Collections.Specialized;
+using System.Globalization;
 using System.Security.Permissions;
 using System.Web;
 using System.Web.UI;
@@ -37,7 +38,7 @@ namespace GarbeLix.Moderator.Controls
                         // A value that fails to parse leaves zero, so the coordinate becomes "0".
                         // Only the first value is kept. Math.Round uses banker's rounding, so
                         // "2.5" becomes "2".
-                        decimal.TryParse(values[0], out parsedValue);
+                        decimal.TryParse(values[0], NumberStyles.Number, CultureInfo.InvariantCulture, out parsedValue);
                         nvc.Add(key, ((int) (System.Math.Round(parsedValue))).ToString());
                     }
                     else
