@@ -160,12 +160,14 @@ namespace ZaldeRia.Diagnostics
                if (m_CriSz == 0 && type <= LogType.WDEV_ERR)
                {
                   // If Critical, enter signature block at top of file
+                  byte[] body = File.ReadAllBytes(m_logFile);
                   using (FileStream fs = File.Open(m_logFile, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
                   {
                      ASCIIEncoding encoding = new ASCIIEncoding();
                      // Written at offset 0 so InitCriticalState finds it as the first line on the
                      // next start; it is written only while m_CriSz is 0, so once per file.
                      fs.Write(encoding.GetBytes(WDEV_CRITICAL_SIG + "\r\n"), 0, WDEV_CRITICAL_SIG.Length + 2);
+                     fs.Write(body, 0, body.Length);
                      fs.Flush();
                   }
                   if (nsz > 0)
