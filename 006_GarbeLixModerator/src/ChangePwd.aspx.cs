@@ -59,8 +59,9 @@ namespace GarbeLix.Moderator
 			log.Debug(">> UpdatePwdBtn_Click");
 			try
 			{
+				if (!Page.IsValid) return;
 				Data.IMFConnection conn = new Data.IMFConnection(ConnectionString, CommandTimeout);
-				// Runs only after the client-side validators pass; a wrong current password
+				// Runs only after the validators pass; a wrong current password
 				// surfaces as an exception, not a return value.
 				conn.UpdatePassword(UserID, tbOldPwd.Text, tbNewPwd.Text);
 				// Set only when the update returned without throwing, so the success box never

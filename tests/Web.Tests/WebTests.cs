@@ -61,10 +61,10 @@ namespace Web.Tests
         }
 
         // The page's script shows one of its popups when the flag written into it is true.
-        public bool ChangePassword(string current, string next, string popup)
+        public bool ChangePassword(string current, string next, string popup, string confirm = null)
         {
             Get("changepwd.aspx").Post("changepwd.aspx", new Dictionary<string, string> {
-                { P + "tbOldPwd", current }, { P + "tbNewPwd", next }, { P + "tbConfirmPwd", next }, { P + "OKBtn", "OK" } });
+                { P + "tbOldPwd", current }, { P + "tbNewPwd", next }, { P + "tbConfirmPwd", confirm ?? next }, { P + "OKBtn", "OK" } });
             return Regex.IsMatch(Html, @"if\(\s*true\s*\)\s*\{\s*changeToVisible\('" + popup + @"'\)");
         }
     }
@@ -92,6 +92,7 @@ namespace Web.Tests
         public void ChangePasswordThenLogInWithTheNewOne()
         {
             var b = new Browser().LogIn("auditor", "Audit#2024");
+            Assert.False(b.ChangePassword("Audit#2024", "Audit#New1", "passwordChanged", "Audit#New2"));
             Assert.True(b.ChangePassword("wrong", "Audit#New1", "incorrectPassword"));
             Assert.True(b.ChangePassword("Audit#2024", "Audit#New1", "passwordChanged"));
             try
