@@ -55,7 +55,7 @@ namespace GarbeLix.Moderator
                 // instead of writing an empty string.
                 if (EmailInfo.KReport.JobTime != null)
                     tbDateTime.Text = EmailInfo.KReport.JobTime.Value.ToLocalTime().ToShortDateString() + " "
-                                      + ((EmailRecord) EmailInfo).JobTime.Value.ToLocalTime().ToShortTimeString();
+                                      + EmailInfo.KReport.JobTime.Value.ToLocalTime().ToShortTimeString();
 
                 if (EmailInfo.KReport.FromHdr != null)
                     tbFromHdr.Text = EmailInfo.KReport.FromHdr;
