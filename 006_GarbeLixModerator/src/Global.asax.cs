@@ -96,7 +96,7 @@ namespace GarbeLix.Moderator
 					{
 						// The "unhandledmsg" variant is used only when the exception was actually
 						// stored in session for the error page to read.
-						if (a != null && Session != null && Session["LastError"] != null)
+						if (a != null && Context.Session != null && Context.Session["LastError"] != null)
 						{
 							log.Debug("Redirecting to ~/error.aspx?m=unhandledmsg");
 							Context.Response.Redirect("~/error.aspx?m=unhandledmsg");
