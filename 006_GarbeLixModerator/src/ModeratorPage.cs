@@ -100,7 +100,7 @@ namespace GarbeLix.Moderator
 
         Regex MozillaPattern = new Regex(@"^Mozilla\/(\d+)\.(\d+) ");
         Regex OperaEnginePattern = new Regex(@"^Opera\/(\d+)\.(\d+) ");
-        Regex MSIEPattern = new Regex(@"^Mozilla\/4.0 \(compatible; MSIE (\d+)\.(\d+);");
+        Regex MSIEPattern = new Regex(@"^Mozilla\/\d+\.\d+ \(compatible; MSIE (\d+)\.(\d+);");
         Regex FirefoxPattern = new Regex(@" Firefox/(\d+)\.(\d+)(\.\d+(\.\d+)?)?");
         Regex OperaPattern = new Regex(@" Version\/(\d+)\.(\d+)$");
         Regex SafariPattern = new Regex(@" Version\/(\d+)\.(\d+)(\.\d+)? Safari\/\d+\.\d+(\.\d+)?$");

@@ -124,6 +124,8 @@ namespace Web.Tests
             Assert.Contains("disabled", b.Html);
             var old = new Browser { Agent = "Mozilla/4.0 (compatible; MSIE 5.5; Windows NT 5.0)" };
             Assert.Equal("/unsupportedbrowser.aspx", old.Get("login.aspx").Url);
+            var ie9 = new Browser { Agent = "Mozilla/5.0 (compatible; MSIE 9.0; Windows NT 6.1; Trident/5.0)" };
+            Assert.Equal("/login.aspx", ie9.Get("login.aspx").Url);
         }
 
         [Fact]
