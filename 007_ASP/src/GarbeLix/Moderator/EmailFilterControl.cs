@@ -125,14 +125,14 @@ namespace GarbeLix.Moderator
 
                 // Branches are tested in order and the first match wins. With deleted ticked,
                 // every branch guarded by !deleted is skipped, so the result is DELETE with code
-                // 11. With accepted ticked and deleted not, the result is ACCEPT with code 0
-                // whatever else is ticked.
-                if (!deleted && accepted)
+                // 11. Accepted or rejected ticked alone gives ACCEPT or REJECT with code 0;
+                // other combinations reach the branches below.
+                if (!deleted && accepted && !rejected && !rerouted)
                 {
                     mc.ActionValue = ActionValue.ACCEPT;
                     mc.IntegerValue = 0;
                 }
-                else if (!deleted && rejected)
+                else if (!deleted && rejected && !accepted && !rerouted)
                 {
                     mc.ActionValue = ActionValue.REJECT;
                     mc.IntegerValue = 0;
