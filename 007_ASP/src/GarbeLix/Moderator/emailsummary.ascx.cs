@@ -38,7 +38,7 @@ namespace GarbeLix.Moderator
                     var tbMediaType = (TextBox)item.FindControl("tbMediaType");
                     var btnOK = (Button)item.FindControl("OKBtn");
                     
-                    href.Text = attachment.Name;
+                    href.Text = System.Web.HttpUtility.HtmlEncode(attachment.Name);
                     href.ToolTip = Convert.ToString(this.GetLocalResourceObject("AttachmentToolTip")); 
                     href.NavigateUrl = uriResolver.Modify("AttachmentSource.aspx", "attachmentId", attachment.UniqueId.ToString());
                     // The window name includes the attachment id, so each attachment opens in its
