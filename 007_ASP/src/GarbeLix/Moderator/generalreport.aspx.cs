@@ -201,13 +201,13 @@ namespace GarbeLix.Moderator
 
                 myPane.YAxis.Type = ZedGraph.AxisType.Text;
 
-                // The slots run in reverse of the labels array: re-submitted goes in slot 0 and
-                // the total in slot 2.
+                // The slots follow the labels array: the total goes in slot 0 and
+                // re-submitted in slot 2.
                 double[] y = new double[3]
                 {
-                    (double) special_rows_resubmitted,
                     (double) 0,
-                    (double) 0
+                    (double) 0,
+                    (double) special_rows_resubmitted
                 };
 
                 double[] y2 = new double[3]
@@ -219,9 +219,9 @@ namespace GarbeLix.Moderator
 
                 double[] y3 = new double[3]
                 {
+                    (double) totalrows,
                     (double) 0,
-                    (double) 0,
-                    (double) totalrows
+                    (double) 0
                 };
 
                 double[] x = new double[3]
@@ -295,44 +295,44 @@ namespace GarbeLix.Moderator
 
             //Add rows to each label group
             DataRow[] classTotalRows = graphData.Select("class_total=1");
-            double[] totalydata = new double[classTotalRows.Length];
-            double[] xTotaldata = new double[classTotalRows.Length];
+            double[] totalydata = new double[graphData.Rows.Count];
+            double[] xTotaldata = new double[graphData.Rows.Count];
 
             DataRow[] spamTotalRows = graphData.Select("spam_total=1");
-            double[] spamydata = new double[spamTotalRows.Length];
-            double[] xSpamdata = new double[spamTotalRows.Length];
+            double[] spamydata = new double[graphData.Rows.Count];
+            double[] xSpamdata = new double[graphData.Rows.Count];
 
             DataRow[] emails_identified_blacklist_totalRows = graphData.Select("emails_identified_blacklist_total=1");
-            double[] emails_identified_blacklist_totaldata = new double[emails_identified_blacklist_totalRows.Length];
-            double[] xemails_identified_blacklist_totaldata = new double[emails_identified_blacklist_totalRows.Length];
+            double[] emails_identified_blacklist_totaldata = new double[graphData.Rows.Count];
+            double[] xemails_identified_blacklist_totaldata = new double[graphData.Rows.Count];
 
             DataRow[] bulk_class_total_totalRows = graphData.Select("bulk_class_total_total=1");
-            double[] bulk_total_totaldata = new double[bulk_class_total_totalRows.Length];
-            double[] xbulk_total_totaldata = new double[bulk_class_total_totalRows.Length];
+            double[] bulk_total_totaldata = new double[graphData.Rows.Count];
+            double[] xbulk_total_totaldata = new double[graphData.Rows.Count];
 
             DataRow[] remainder_class_total_totalRows = graphData.Select("remainder_class_total_total=1");
-            double[] remainder_total_totaldata = new double[remainder_class_total_totalRows.Length];
-            double[] xremainder_total_totaldata = new double[remainder_class_total_totalRows.Length];
+            double[] remainder_total_totaldata = new double[graphData.Rows.Count];
+            double[] xremainder_total_totaldata = new double[graphData.Rows.Count];
 
             DataRow[] other_class_total_totalRows = graphData.Select("other_class_total_total=1");
-            double[] other_total_totaldata = new double[other_class_total_totalRows.Length];
-            double[] xother_total_totaldata = new double[other_class_total_totalRows.Length];
+            double[] other_total_totaldata = new double[graphData.Rows.Count];
+            double[] xother_total_totaldata = new double[graphData.Rows.Count];
 
             DataRow[] sclexpertrating_total_9Rows = graphData.Select("sclexpertrating_total_9=1");
-            double[] sclexpertrating_total_9data = new double[sclexpertrating_total_9Rows.Length];
-            double[] xsclexpertrating_total_9data = new double[sclexpertrating_total_9Rows.Length];
+            double[] sclexpertrating_total_9data = new double[graphData.Rows.Count];
+            double[] xsclexpertrating_total_9data = new double[graphData.Rows.Count];
 
             DataRow[] sclexpertrating_total_8Rows = graphData.Select("sclexpertrating_total_8=1");
-            double[] sclexpertrating_total_8data = new double[sclexpertrating_total_8Rows.Length];
-            double[] xsclexpertrating_total_8data = new double[sclexpertrating_total_8Rows.Length];
+            double[] sclexpertrating_total_8data = new double[graphData.Rows.Count];
+            double[] xsclexpertrating_total_8data = new double[graphData.Rows.Count];
 
             DataRow[] sclexpertrating_total_7Rows = graphData.Select("sclexpertrating_total_7=1");
-            double[] sclexpertrating_total_7data = new double[sclexpertrating_total_7Rows.Length];
-            double[] xsclexpertrating_total_7data = new double[sclexpertrating_total_7Rows.Length];
+            double[] sclexpertrating_total_7data = new double[graphData.Rows.Count];
+            double[] xsclexpertrating_total_7data = new double[graphData.Rows.Count];
 
             DataRow[] white_totalRows = graphData.Select("white_total=1");
-            double[] white_totaldata = new double[white_totalRows.Length];
-            double[] xwhite_totaldata = new double[white_totalRows.Length];
+            double[] white_totaldata = new double[graphData.Rows.Count];
+            double[] xwhite_totaldata = new double[graphData.Rows.Count];
 
             for (int i = 0; i < graphData.Rows.Count; i++)
             {
@@ -537,20 +537,20 @@ namespace GarbeLix.Moderator
 
             //Add rows to each label group
             DataRow[] scl9TotalRows = graphData.Select("sclexpertrating_total_9=1");
-            double[] scl9totalydata = new double[scl9TotalRows.Length];
-            double[] xscl9Totaldata = new double[scl9TotalRows.Length];
+            double[] scl9totalydata = new double[graphData.Rows.Count];
+            double[] xscl9Totaldata = new double[graphData.Rows.Count];
 
             DataRow[] scl8TotalRows = graphData.Select("sclexpertrating_total_8=1");
-            double[] scl8ydata = new double[scl8TotalRows.Length];
-            double[] xscl8Totaldata = new double[scl8TotalRows.Length];
+            double[] scl8ydata = new double[graphData.Rows.Count];
+            double[] xscl8Totaldata = new double[graphData.Rows.Count];
 
             DataRow[] scl7TotalRows = graphData.Select("sclexpertrating_total_7=1");
-            double[] scl7totalydata = new double[scl7TotalRows.Length];
-            double[] xscl7Totaldata = new double[scl7TotalRows.Length];
+            double[] scl7totalydata = new double[graphData.Rows.Count];
+            double[] xscl7Totaldata = new double[graphData.Rows.Count];
 
             DataRow[] whiteTotalRows = graphData.Select("white_total=1");
-            double[] whitetotalydata = new double[whiteTotalRows.Length];
-            double[] xwhiteTotaldata = new double[whiteTotalRows.Length];
+            double[] whitetotalydata = new double[graphData.Rows.Count];
+            double[] xwhiteTotaldata = new double[graphData.Rows.Count];
 
             
 
@@ -672,36 +672,36 @@ namespace GarbeLix.Moderator
 
             //Add rows to each label group
             DataRow[] emails_identified_blacklist_totalRows = graphData.Select("emails_identified_blacklist_total=1");
-            double[] emails_identified_blacklist_totaldata = new double[emails_identified_blacklist_totalRows.Length];
-            double[] xemails_identified_blacklist_totaldata = new double[emails_identified_blacklist_totalRows.Length];
+            double[] emails_identified_blacklist_totaldata = new double[graphData.Rows.Count];
+            double[] xemails_identified_blacklist_totaldata = new double[graphData.Rows.Count];
 
             DataRow[] bulk_class_total_totalRows = graphData.Select("bulk_class_total=1");
-            double[] bulk_total_totaldata = new double[bulk_class_total_totalRows.Length];
-            double[] xbulk_total_totaldata = new double[bulk_class_total_totalRows.Length];
+            double[] bulk_total_totaldata = new double[graphData.Rows.Count];
+            double[] xbulk_total_totaldata = new double[graphData.Rows.Count];
 
             DataRow[] remainder_class_total_totalRows = graphData.Select("remainder_class_total=1");
-            double[] remainder_total_totaldata = new double[remainder_class_total_totalRows.Length];
-            double[] xremainder_total_totaldata = new double[remainder_class_total_totalRows.Length];
+            double[] remainder_total_totaldata = new double[graphData.Rows.Count];
+            double[] xremainder_total_totaldata = new double[graphData.Rows.Count];
 
             DataRow[] other_class_total_totalRows = graphData.Select("other_class_total=1");
-            double[] other_total_totaldata = new double[other_class_total_totalRows.Length];
-            double[] xother_total_totaldata = new double[other_class_total_totalRows.Length];
+            double[] other_total_totaldata = new double[graphData.Rows.Count];
+            double[] xother_total_totaldata = new double[graphData.Rows.Count];
 
             DataRow[] sclexpertrating_total_9Rows = graphData.Select("sclexpertrating_total_9=1");
-            double[] sclexpertrating_total_9data = new double[sclexpertrating_total_9Rows.Length];
-            double[] xsclexpertrating_total_9data = new double[sclexpertrating_total_9Rows.Length];
+            double[] sclexpertrating_total_9data = new double[graphData.Rows.Count];
+            double[] xsclexpertrating_total_9data = new double[graphData.Rows.Count];
 
             DataRow[] sclexpertrating_total_8Rows = graphData.Select("sclexpertrating_total_8=1");
-            double[] sclexpertrating_total_8data = new double[sclexpertrating_total_8Rows.Length];
-            double[] xsclexpertrating_total_8data = new double[sclexpertrating_total_8Rows.Length];
+            double[] sclexpertrating_total_8data = new double[graphData.Rows.Count];
+            double[] xsclexpertrating_total_8data = new double[graphData.Rows.Count];
 
             DataRow[] sclexpertrating_total_7Rows = graphData.Select("sclexpertrating_total_7=1");
-            double[] sclexpertrating_total_7data = new double[sclexpertrating_total_7Rows.Length];
-            double[] xsclexpertrating_total_7data = new double[sclexpertrating_total_7Rows.Length];
+            double[] sclexpertrating_total_7data = new double[graphData.Rows.Count];
+            double[] xsclexpertrating_total_7data = new double[graphData.Rows.Count];
 
             DataRow[] white_totalRows = graphData.Select("white_total=1");
-            double[] white_totaldata = new double[white_totalRows.Length];
-            double[] xwhite_totaldata = new double[white_totalRows.Length];
+            double[] white_totaldata = new double[graphData.Rows.Count];
+            double[] xwhite_totaldata = new double[graphData.Rows.Count];
                         
             for (int i = 0; i < graphData.Rows.Count; i++)
             {
@@ -898,36 +898,36 @@ namespace GarbeLix.Moderator
 
             //Add rows to each label group
             DataRow[] emails_identified_blacklist_totalRows = graphData.Select("emails_identified_blacklist_total=1");
-            double[] emails_identified_blacklist_totaldata = new double[emails_identified_blacklist_totalRows.Length];
-            double[] xemails_identified_blacklist_totaldata = new double[emails_identified_blacklist_totalRows.Length];
+            double[] emails_identified_blacklist_totaldata = new double[graphData.Rows.Count];
+            double[] xemails_identified_blacklist_totaldata = new double[graphData.Rows.Count];
 
             DataRow[] bulk_class_total_totalRows = graphData.Select("bulk_class_total=1");
-            double[] bulk_total_totaldata = new double[bulk_class_total_totalRows.Length];
-            double[] xbulk_total_totaldata = new double[bulk_class_total_totalRows.Length];
+            double[] bulk_total_totaldata = new double[graphData.Rows.Count];
+            double[] xbulk_total_totaldata = new double[graphData.Rows.Count];
 
             DataRow[] remainder_class_total_totalRows = graphData.Select("remainder_class_total=1");
-            double[] remainder_total_totaldata = new double[remainder_class_total_totalRows.Length];
-            double[] xremainder_total_totaldata = new double[remainder_class_total_totalRows.Length];
+            double[] remainder_total_totaldata = new double[graphData.Rows.Count];
+            double[] xremainder_total_totaldata = new double[graphData.Rows.Count];
 
             DataRow[] other_class_total_totalRows = graphData.Select("other_class_total=1");
-            double[] other_total_totaldata = new double[other_class_total_totalRows.Length];
-            double[] xother_total_totaldata = new double[other_class_total_totalRows.Length];
+            double[] other_total_totaldata = new double[graphData.Rows.Count];
+            double[] xother_total_totaldata = new double[graphData.Rows.Count];
 
             DataRow[] sclexpertrating_total_9Rows = graphData.Select("sclexpertrating_total_9=1");
-            double[] sclexpertrating_total_9data = new double[sclexpertrating_total_9Rows.Length];
-            double[] xsclexpertrating_total_9data = new double[sclexpertrating_total_9Rows.Length];
+            double[] sclexpertrating_total_9data = new double[graphData.Rows.Count];
+            double[] xsclexpertrating_total_9data = new double[graphData.Rows.Count];
 
             DataRow[] sclexpertrating_total_8Rows = graphData.Select("sclexpertrating_total_8=1");
-            double[] sclexpertrating_total_8data = new double[sclexpertrating_total_8Rows.Length];
-            double[] xsclexpertrating_total_8data = new double[sclexpertrating_total_8Rows.Length];
+            double[] sclexpertrating_total_8data = new double[graphData.Rows.Count];
+            double[] xsclexpertrating_total_8data = new double[graphData.Rows.Count];
 
             DataRow[] sclexpertrating_total_7Rows = graphData.Select("sclexpertrating_total_7=1");
-            double[] sclexpertrating_total_7data = new double[sclexpertrating_total_7Rows.Length];
-            double[] xsclexpertrating_total_7data = new double[sclexpertrating_total_7Rows.Length];
+            double[] sclexpertrating_total_7data = new double[graphData.Rows.Count];
+            double[] xsclexpertrating_total_7data = new double[graphData.Rows.Count];
 
             DataRow[] white_totalRows = graphData.Select("white_total=1");
-            double[] white_totaldata = new double[white_totalRows.Length];
-            double[] xwhite_totaldata = new double[white_totalRows.Length];
+            double[] white_totaldata = new double[graphData.Rows.Count];
+            double[] xwhite_totaldata = new double[graphData.Rows.Count];
                         
             for (int i = 0; i < graphData.Rows.Count; i++)
             {
@@ -1101,32 +1101,32 @@ namespace GarbeLix.Moderator
             //Add rows to each label group
 
             DataRow[] classRows = graphData.Select("class=1");
-            double[] classdata = new double[classRows.Length];
-            double[] xclassdata = new double[classRows.Length];
+            double[] classdata = new double[graphData.Rows.Count];
+            double[] xclassdata = new double[graphData.Rows.Count];
 
             DataRow[] spamRows = graphData.Select("spam=1");
-            double[] spamdata = new double[spamRows.Length];
-            double[] xspamdata = new double[spamRows.Length];
+            double[] spamdata = new double[graphData.Rows.Count];
+            double[] xspamdata = new double[graphData.Rows.Count];
 
             DataRow[] emails_identified_blacklistRows = graphData.Select("emails_identified_blacklist=1");
-            double[] emails_identified_blacklistdata = new double[emails_identified_blacklistRows.Length];
-            double[] xemails_identified_blacklistdata = new double[emails_identified_blacklistRows.Length];
+            double[] emails_identified_blacklistdata = new double[graphData.Rows.Count];
+            double[] xemails_identified_blacklistdata = new double[graphData.Rows.Count];
 
             DataRow[] bulk_class_totalRows = graphData.Select("bulk_class_total=1");
-            double[] bulk_class_totaldata = new double[bulk_class_totalRows.Length];
-            double[] xbulk_class_totaldata = new double[bulk_class_totalRows.Length];
+            double[] bulk_class_totaldata = new double[graphData.Rows.Count];
+            double[] xbulk_class_totaldata = new double[graphData.Rows.Count];
 
             DataRow[] other_class_totalRows = graphData.Select("other_class_total=1");
-            double[] other_class_totaldata = new double[other_class_totalRows.Length];
-            double[] xother_class_totaldata = new double[other_class_totalRows.Length];
+            double[] other_class_totaldata = new double[graphData.Rows.Count];
+            double[] xother_class_totaldata = new double[graphData.Rows.Count];
 
             DataRow[] in_totalRows = graphData.Select("in_total=1");
-            double[] in_totaldata = new double[in_totalRows.Length];
-            double[] xin_totaldata = new double[in_totalRows.Length];
+            double[] in_totaldata = new double[graphData.Rows.Count];
+            double[] xin_totaldata = new double[graphData.Rows.Count];
 
             DataRow[] sclexpertrating_total_9Rows = graphData.Select("sclexpertrating_total_9=1");
-            double[] sclexpertrating_total_9data = new double[sclexpertrating_total_9Rows.Length];
-            double[] xsclexpertrating_total_9data = new double[sclexpertrating_total_9Rows.Length];
+            double[] sclexpertrating_total_9data = new double[graphData.Rows.Count];
+            double[] xsclexpertrating_total_9data = new double[graphData.Rows.Count];
 
 
             // The x offsets here are 1 through 61 in steps of 10, which differ from the other
@@ -1306,28 +1306,28 @@ namespace GarbeLix.Moderator
 
             //Add rows to each label group
             DataRow[] totalRows = graphData.Select("total=1");
-            double[] totalydata = new double[totalRows.Length];
-            double[] xTotaldata = new double[totalRows.Length];
+            double[] totalydata = new double[graphData.Rows.Count];
+            double[] xTotaldata = new double[graphData.Rows.Count];
 
             DataRow[] spamRows = graphData.Select("spam=1");
-            double[] spamydata = new double[spamRows.Length];
-            double[] xSpamdata = new double[spamRows.Length];
+            double[] spamydata = new double[graphData.Rows.Count];
+            double[] xSpamdata = new double[graphData.Rows.Count];
 
             DataRow[] bulkRows = graphData.Select("bulk=1");
-            double[] bulkydata = new double[bulkRows.Length];
-            double[] xBulkdata = new double[bulkRows.Length];
+            double[] bulkydata = new double[graphData.Rows.Count];
+            double[] xBulkdata = new double[graphData.Rows.Count];
 
             DataRow[] otherRows = graphData.Select("other=1");
-            double[] otherydata = new double[otherRows.Length];
-            double[] xOtherdata = new double[otherRows.Length];
+            double[] otherydata = new double[graphData.Rows.Count];
+            double[] xOtherdata = new double[graphData.Rows.Count];
 
             DataRow[] sclexpertrating_total_9Rows = graphData.Select("sclexpertrating_total_9=1");
-            double[] sclexpertrating_total_9data = new double[sclexpertrating_total_9Rows.Length];
-            double[] xsclexpertrating_total_9data = new double[sclexpertrating_total_9Rows.Length];
+            double[] sclexpertrating_total_9data = new double[graphData.Rows.Count];
+            double[] xsclexpertrating_total_9data = new double[graphData.Rows.Count];
 
             DataRow[] white_totalRows = graphData.Select("white_total=1");
-            double[] white_totaldata = new double[white_totalRows.Length];
-            double[] xwhite_totaldata = new double[white_totalRows.Length];
+            double[] white_totaldata = new double[graphData.Rows.Count];
+            double[] xwhite_totaldata = new double[graphData.Rows.Count];
 
             ZedGraph.BarItem myCurve;
 
