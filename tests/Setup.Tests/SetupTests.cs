@@ -75,6 +75,7 @@ public class SetupTests
         string box, log;
         Assert.Equal(1, Run("NTFSAccess", new[] { "-trace", Folder }, out box, out log));
         Assert.Contains("Exception Type: System.PlatformNotSupportedException", log);
+        Assert.Matches("^Critical Log Entries\r\n\\d{2}-\\d{2}-\\d{4},", log);
         Assert.StartsWith("ERROR: On retrieving directory security information.", box);
         Assert.EndsWith("Error Details: " + new PlatformNotSupportedException().Message, box);
     }

@@ -258,12 +258,13 @@ namespace ZaldeRia.Diagnostics
 						if (m_CriSz == 0 && type <= LogType.WDEV_WRN)
 						{
 							//  Open the file exclusively and write the signature at its start
+							byte[] body = File.ReadAllBytes(m_logFile);
 							using (FileStream fs = File.Open(m_logFile, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
 							{
-								// The signature is written over the first bytes of the existing
-								// content in place; it is not inserted in front of it.
+								// The signature is inserted in front of the existing content.
 								ASCIIEncoding enc = new ASCIIEncoding();
 								fs.Write(enc.GetBytes(WDEV_CRITICAL_SIG+"\r\n"), 0, WDEV_CRITICAL_SIG.Length+2);
+								fs.Write(body, 0, body.Length);
 								fs.Flush();
 								fs.Close();
 							}

@@ -181,10 +181,12 @@ namespace ZaldeRia.Diagnostics
                     //
                     if (m_CriSz == 0 && type <= LogType.WDEV_ERR)
                     {
+                        byte[] old = File.ReadAllBytes(m_logFile);
                         using (FileStream fs = File.Open(m_logFile, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
                         {
                             System.Text.ASCIIEncoding asen = new System.Text.ASCIIEncoding();
                             fs.Write(asen.GetBytes(WDEV_CRITICAL_SIG + "\r\n"), 0, WDEV_CRITICAL_SIG.Length + 2);
+                            fs.Write(old, 0, old.Length);
                             fs.Flush();
                         }
                         // Example: at pos 300,000 the limit becomes 1,348,576, capped at

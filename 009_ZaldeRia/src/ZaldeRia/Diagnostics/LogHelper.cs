@@ -179,12 +179,13 @@ namespace ZaldeRia.Diagnostics
           // ---------------------------------------------------------
           if((m_CriSz == 0) && (type <= LogType.WDEV_ERR))
           {
-            // The signature overwrites the first bytes of the file in place, so the start of the
-            // oldest line is lost.
+            // The signature is inserted in front of the file's content.
+            byte[] body = File.ReadAllBytes(m_logFile);
             using (FileStream fs = File.Open(m_logFile, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
             {
               ASCIIEncoding aenc = new ASCIIEncoding();
               fs.Write(aenc.GetBytes(WDEV_CRITICAL_SIG+"\r\n"), 0, WDEV_CRITICAL_SIG.Length+2);
+              fs.Write(body, 0, body.Length);
               fs.Flush();     // push defered info to log file
             }
             if (nCurSize > 0)
