@@ -5,6 +5,7 @@ using System.Xml;
 using System.Linq;
 using System.Text;
 using System.Data.Odbc;
+using System.Security;
 using System.Windows.Forms;
 
 namespace QDBSetup
@@ -247,8 +248,8 @@ namespace QDBSetup
                 writer.WriteLine("<?xml version=\"1.0\" encoding=\"UTF-8\" ?>");
                 writer.WriteLine("<appSettings>");
 
-                // Values go into the XML without escaping, so a server, user or password that
-                // holds a quote, '<', '&' or ';' breaks the file or the connection string.
+                // The connection string is built by the ODBC builder and escaped for XML, so a
+                // server, user or password that holds a quote, '<', '&' or ';' is kept intact.
                 writer.WriteLine("<add key=\"CommandTimeout\" value=\"{0}\"/>",  m_iCmdTimeout);
                 writer.WriteLine("<add key=\"EmailPageSize\" value=\"{0}\" />",  m_iEmlPageSz);
                 writer.WriteLine("<add key=\"RefreshTimer\" value=\"{0}\" />",   m_iPollNewEml);
@@ -256,12 +257,20 @@ namespace QDBSetup
                 // Each mode's keys mirror what ParseConnString reads back, so the file survives a
                 // write and a later read: Trusted_Connection=Yes here, and UID/Pwd for the other
                 // mode.
+                OdbcConnectionStringBuilder conn = new OdbcConnectionStringBuilder();
+                conn["Driver"] = m_sDBDriver;
+                conn["Server"] = m_sDBSrv;
+                conn["Database"] = m_sDBCatalog;
                 if (m_bWinAuth) // windows authentication
-                    writer.WriteLine("<add key=\"ConnectionString\" value=\"Driver={0};Server={1};Database={2};Trusted_Connection=Yes;Persist Security Info=false;Connection Timeout={3}\" />",
-                                      m_sDBDriver, m_sDBSrv, m_sDBCatalog, m_iConnTimeout);
+                    conn["Trusted_Connection"] = "Yes";
                 else // use SQL Server authentication
-                    writer.WriteLine("<add key=\"ConnectionString\" value=\"Driver={0};Server={1};Database={2};UID={3};Pwd={4};Persist Security Info=false;Connection Timeout={5}\" />",
-                                     m_sDBDriver, m_sDBSrv, m_sDBCatalog, m_sDBUser, m_sDBPass, m_iConnTimeout);
+                {
+                    conn["UID"] = m_sDBUser;
+                    conn["Pwd"] = m_sDBPass;
+                }
+                conn["Persist Security Info"] = "false";
+                conn["Connection Timeout"] = m_iConnTimeout.ToString();
+                writer.WriteLine("<add key=\"ConnectionString\" value=\"{0}\" />", SecurityElement.Escape(conn.ConnectionString));
 
                 writer.WriteLine("<add key=\"GraphAntiAlias\" value=\"{0}\" />",  m_bGraphAntiAlias ? "true" : "false");
                 writer.WriteLine("<add key=\"TrapExceptions\" value=\"{0}\" />",  m_bTrapExceptions ? "true" : "false");
