@@ -741,9 +741,21 @@ namespace QDBSetup
 						{
 							TSQL.AppendLine(sLine);
 						}
-						// Text after the last GO is collected but never executed. Scripts must
-						// therefore end with a GO line.
+						// Text after the last GO is collected and runs as a final batch once the
+						// stream ends.
 						sLine = srdr.ReadLine();
+					}
+
+					if (0<TSQL.ToString().Trim().Length)
+					{
+						cmd = cnn.CreateCommand();
+						cmd.CommandText = TSQL.ToString();
+						try {cmd.ExecuteNonQuery();}
+						catch(SqlException ex)
+						{
+							if (bFailStop) throw;
+							Program.m_log.LogMessage(ZaldeRia.Diagnostics.LogType.WDEV_WRN, ex.Message + "  Error Code: " + ex.Number.ToString());
+						}
 					}
 
 					bResult = true;
