@@ -172,6 +172,12 @@ namespace QDBSetup
                         return;
                     }
                 }
+                else if (System.Windows.Forms.MessageBox.Show(msg + " " + Program.m_res["WRNDataLoss"].Value, Program.m_res["AppName"].Value,
+                                   System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.No)
+                {
+                    e.Cancel = true;
+                    return;
+                }
 
                 // same story with registered server
                 if (_muser.ReadServers(out Program._sMELSALIASrv, out msg))
@@ -184,6 +190,12 @@ namespace QDBSetup
                         e.Cancel = true;
                         return;
                     }
+                }
+                else if (System.Windows.Forms.MessageBox.Show(msg + " " + Program.m_res["WRNDataLoss"].Value, Program.m_res["AppName"].Value,
+                                   System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.No)
+                {
+                    e.Cancel = true;
+                    return;
                 }
             }
             else
