@@ -16,6 +16,13 @@ namespace QDBSetup
 	/// </summary>
 	class SQLDBInstall
 	{
+		private static String LocalDnsName()
+		{
+			System.Net.NetworkInformation.IPGlobalProperties p =
+				System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties();
+			return ( p.DomainName.Length > 0 ) ? p.HostName + "." + p.DomainName : p.HostName;
+		}
+
 		private String NetworkServiceName() 
 		{
 
@@ -80,11 +87,15 @@ namespace QDBSetup
 				{
 					sSrvName = sSrvName.Remove(slash);
 				}
-				// The comparison ignores case. Only the bare NetBIOS name or "." count as local.
-				// "localhost", an IP address or a fully qualified name fall through to the
-				// computer account.
+				// The comparison ignores case. The bare NetBIOS name, ".", "localhost", a loopback
+				// address or this machine's fully qualified name count as local. Other names and
+				// addresses fall through to the computer account.
+				System.Net.IPAddress ip;
 				if( String.Compare(sSrvName, sMachine, true) == 0
-				 || String.Compare(sSrvName, ".", true) == 0 )
+				 || String.Compare(sSrvName, ".", true) == 0
+				 || String.Compare(sSrvName, "localhost", true) == 0
+				 || ( System.Net.IPAddress.TryParse(sSrvName, out ip) && System.Net.IPAddress.IsLoopback(ip) )
+				 || String.Compare(sSrvName, LocalDnsName(), true) == 0 )
 				{
 					sAccount = NetworkServiceName();
 				}
