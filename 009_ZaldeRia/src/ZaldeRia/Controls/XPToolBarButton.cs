@@ -281,6 +281,12 @@ namespace ZaldeRia.Controls
                     m_disabledbuttonimg.Dispose();                    
                 }
 
+                m_disabledbuttonimg=null;
+                if(m_buttonimg==null)
+                {
+                    return;
+                }
+
                 // The greyed copy is made here and owned by this button; the caller's image is
                 // only referenced, never altered or disposed.
                 m_disabledbuttonimg=new Bitmap(m_buttonimg);
