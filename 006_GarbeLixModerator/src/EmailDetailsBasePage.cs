@@ -240,8 +240,8 @@ namespace GarbeLix.Moderator
 
 
         /// <summary>
-        /// "d" is a bit mask: 1 = allow, 2 = reject, 4 = defer, 8 = delay. For example d=5 selects
-        /// allow and defer. A value that does not parse means no filter.
+        /// "d" is a bit mask: 1 = accepted, 2 = rerouted, 4 = deleted, 8 = rejected. For example d=5
+        /// selects accepted and deleted. A value that does not parse means no filter.
         /// </summary>
         private string GetWhereClauseEmailAction()
         {
@@ -257,14 +257,14 @@ namespace GarbeLix.Moderator
                     return null;
                 }
 
-                bool allow = ((i & 1) != 0);
-                bool reject = ((i & 2) != 0);
-                bool defer = ((i & 4) != 0);
-                bool delay = ((i & 8) != 0);
+                bool accepted = ((i & 1) != 0);
+                bool rerouted = ((i & 2) != 0);
+                bool deleted = ((i & 4) != 0);
+                bool rejected = ((i & 8) != 0);
 
-                // The argument order here is allow, delay, defer, reject. It differs from the bit
-                // order above.
-                return IMFConnection.GetWhereClauseEmailAction(allow, delay, defer, reject);
+                // The argument order here is accepted, rejected, deleted, rerouted. It differs from the
+                // bit order above.
+                return IMFConnection.GetWhereClauseEmailAction(accepted, rejected, deleted, rerouted);
             }
             else
                 return null;

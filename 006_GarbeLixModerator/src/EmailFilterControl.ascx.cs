@@ -523,22 +523,22 @@ namespace GarbeLix.Moderator
 
         private void InitFilterDateRange()
         {
-            string modtime1 = Request.QueryString["d"];
-            string modtime2 = Request.QueryString["d0"];
+            string fromTicks = Request.QueryString["d"];
+            string toTicks = Request.QueryString["d0"];
 
-            if (!string.IsNullOrEmpty(modtime1) && !string.IsNullOrEmpty(modtime2))
+            if (!string.IsNullOrEmpty(fromTicks) && !string.IsNullOrEmpty(toTicks))
             {
                 try
                 {
-                    DateTime mod1 = new DateTime(long.Parse(modtime1));
-                    DateTime mod2 = new DateTime(long.Parse(modtime2));
+                    DateTime dateFrom = new DateTime(long.Parse(fromTicks));
+                    DateTime dateTo = new DateTime(long.Parse(toTicks));
 
                     this.ddlFilterBy.SelectedValue = "date";
                     this.rbDateRange.Checked = true;
                     this.cbDateFrom.Checked = true;
                     this.cbDateTo.Checked = true;
-                    this.tbDateFrom.Text = mod1.ToShortDateString();
-                    this.tbDateTo.Text = mod2.ToShortDateString();
+                    this.tbDateFrom.Text = dateFrom.ToShortDateString();
+                    this.tbDateTo.Text = dateTo.ToShortDateString();
 
                     FilterActive = true;
                 }

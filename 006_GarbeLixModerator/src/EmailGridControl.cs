@@ -404,9 +404,9 @@ namespace GarbeLix.Moderator
 					if (ER.JobTime.HasValue)
 					{
 						// ToLocalTime converts using the web server's time zone, not the
-						// browser's. The variable holds local time despite its name.
-						DateTime utc = ER.JobTime.Value.ToLocalTime();
-						string localTime = utc.ToShortDateString() + " " + utc.ToShortTimeString();
+						// browser's.
+						DateTime localJobTime = ER.JobTime.Value.ToLocalTime();
+						string localTime = localJobTime.ToShortDateString() + " " + localJobTime.ToShortTimeString();
 						lblJobTime.Text = Server.HtmlEncode(localTime);
 					}
 				}

@@ -64,10 +64,10 @@ namespace GarbeLix.Moderator
 
             if (row.RowType == DataControlRowType.DataRow)
             {
-                TextBox tbHeader = row.FindControl("tbRecipient") as TextBox;
-                if (tbHeader != null)
+                TextBox tbRecipient = row.FindControl("tbRecipient") as TextBox;
+                if (tbRecipient != null)
                 {
-                    tbHeader.Text = row.DataItem.ToString();
+                    tbRecipient.Text = row.DataItem.ToString();
                 }
             }
         }

@@ -18,7 +18,7 @@ namespace GarbeLix.Data.Report.DSD {
 		/// <summary>
 		/// Stored procedure call for top recipients data.
 		/// </summary>
-		private static readonly string DSDTopRecipiendsProc = "dbo._DSDTopRecipients";
+		private static readonly string DSDTopRecipientsProc = "dbo._DSDTopRecipients";
 
 		/// <summary>
 		/// Stored procedure call for top spam recipients data.
@@ -212,8 +212,8 @@ namespace GarbeLix.Data.Report.DSD {
 		private void LoadTopRecipients() {
 			log.Debug("LoadTopRecipients()");
 			try {
-				log.DebugFormat("Invoking stored procedure {0}", DSDTopRecipiendsProc);
-				DBCommand DSDTopRecipients = new DBCommand(DSDTopRecipiendsProc, connection, transaction);
+				log.DebugFormat("Invoking stored procedure {0}", DSDTopRecipientsProc);
+				DBCommand DSDTopRecipients = new DBCommand(DSDTopRecipientsProc, connection, transaction);
 				DSDTopRecipients.CommandType = CommandType.StoredProcedure;
 				DSDTopRecipients.Parameters.Add(new DBParameter("@UserID", DbType.Int32, 4, this.UserID));
 				log.Debug("Executing data reader.");
