@@ -109,12 +109,12 @@ namespace IIS7QSetup
             return iret;
         }
 
-        private bool FindDefaltWebSite(out string sErr)
+        private bool FindDefaultWebSite(out string sErr)
         {
             bool iret = false;
             sErr = "";
 
-            m_log.LogMessage(LogType.WDEV_INF, "Begin FindDefaltWebSite()");
+            m_log.LogMessage(LogType.WDEV_INF, "Begin FindDefaultWebSite()");
 
             try
             {
@@ -134,7 +134,7 @@ namespace IIS7QSetup
             }
             finally
             {
-                m_log.LogMessage(LogType.WDEV_INF, "Ready FindDefaltWebSite() = " + iret.ToString());
+                m_log.LogMessage(LogType.WDEV_INF, "Ready FindDefaultWebSite() = " + iret.ToString());
             }
             return iret;
         }
@@ -282,7 +282,7 @@ namespace IIS7QSetup
 
             // The cleanup result is ignored: sErr2 is reset by the next step, so a failed cleanup
             // neither stops the install nor shows in the message.
-            if (!FindDefaltWebSite(out sErr2))
+            if (!FindDefaultWebSite(out sErr2))
                 sErr = QCONST.ERRDefWebNotFound;
             else if (!CreateAppPool(QCONST.GarbeLixAppPool, out sErr2))
                 sErr = QCONST.ERRAppPoolCreate;
@@ -313,7 +313,7 @@ namespace IIS7QSetup
 
             // The application is removed before the pool it is assigned to, the reverse of install
             // order; each step runs only if the previous one succeeded.
-            if (!FindDefaltWebSite(out sErr2))
+            if (!FindDefaultWebSite(out sErr2))
                 sErr = QCONST.ERRDefWebNotFound;
             else if (!RemoveVDir(QCONST.GarbeLixWeb, out sErr2))
                 sErr = QCONST.ERRVDirRemove;

@@ -531,7 +531,7 @@ namespace QDBSetup
 					case INST_OPTYPE.INSTOVR:
 						if( detect == QDETECT.VEROK )
 						{
-							String emails = "";
+							String servers = "";
 							int tot_emls = 0;
 
 							// qusers is only set up here, for reading pending mail and registered
@@ -552,9 +552,9 @@ namespace QDBSetup
 								}
 							}
 						
-							if( qusers.ReadServers(out emails, out sDetails) && emails.Length > 0 )
+							if( qusers.ReadServers(out servers, out sDetails) && servers.Length > 0 )
 							{
-								if( MessageBox.Show(Program.m_res["WRNRegistrationLoss"].Value + " " + emails,
+								if( MessageBox.Show(Program.m_res["WRNRegistrationLoss"].Value + " " + servers,
 									Program.m_res["AppName"].Value,
 									MessageBoxButtons.YesNo,
 									MessageBoxIcon.Warning)

@@ -86,9 +86,9 @@ namespace ZaldeRia.Data
 		// Because of speed
 		public static string ReadIniValue(string sreadpath, string sreadsection, string sreadkey, object objdefault)
 		{
-			string			sline, sgfsectionname, sgfkey;
-			string			sgfvalue;
-			bool			banalizesection		= false;
+			string			sline, sectionName, key;
+			string			value;
+			bool			inRequestedSection		= false;
 			StreamReader	sr = null;
 			
 			sreadsection	= sreadsection.ToLower().Trim();
@@ -115,24 +115,24 @@ namespace ZaldeRia.Data
 					
 					if (IniParser.IsSection(sline))
 					{
-						sgfsectionname = IniParser.GetSectionName(sline);
-						if (!IniParser.IsValidSectionName(sgfsectionname))
+						sectionName = IniParser.GetSectionName(sline);
+						if (!IniParser.IsValidSectionName(sectionName))
 							continue;
 						
-						if (banalizesection)
+						if (inRequestedSection)
 							break;
 						
-						if (sgfsectionname.ToLower() == sreadsection)
-							banalizesection = true;
+						if (sectionName.ToLower() == sreadsection)
+							inRequestedSection = true;
 					}
-					else if (banalizesection)
+					else if (inRequestedSection)
 					{
 						//  Here must be key
 						if (IniParser.IsValue(sline))
 						{
-							IniParser.ParseValue(sline, out sgfkey, out sgfvalue);
-							if (sgfkey.ToLower() == sreadkey)
-								return sgfvalue;
+							IniParser.ParseValue(sline, out key, out value);
+							if (key.ToLower() == sreadkey)
+								return value;
 						}
 					}
 				}

@@ -60,18 +60,18 @@ namespace ZaldeRia.Helpers
 		public static string FilterExcessWhiteSpace(string sstr)
 		{
 			StringBuilder	strbld		= new StringBuilder(sstr.Length);
-			bool			constwhtchr = true;
+			bool			lastWasSpace = true;
 			foreach(char cchar in sstr)
 			{
 				if (!Char.IsWhiteSpace(cchar))
 				{
 					strbld.Append(cchar);
-					constwhtchr = false;
+					lastWasSpace = false;
 				}
-				else if (!constwhtchr)
+				else if (!lastWasSpace)
 				{
 					strbld.Append(' ');
-					constwhtchr = true;
+					lastWasSpace = true;
 				}
 			}
 			return strbld.ToString().Trim();
