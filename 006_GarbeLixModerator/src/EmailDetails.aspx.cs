@@ -44,7 +44,7 @@ namespace GarbeLix.Moderator {
 				// The keyword and filter processing tabs share one right, bit 8192 of
 				// UserInfo.Rights; both are hidden when that bit is clear. This runs after the
 				// base Page_Load, which fills UserInfo.
-				KeywordsReportTab.Visible = ((base.UserInfo.Rights & 8192) != 0);
+				KeywordsReportTab.Visible = ((base.UserInfo.Rights & (int)UserRights.MdrEmailIpUser) != 0);
 				GarbeLixProcessingTab.Visible = KeywordsReportTab.Visible;
 				log.DebugFormat("KeywordsReportTab.Visible: {0}", KeywordsReportTab.Visible);
 				log.DebugFormat("GarbeLixProcessingTab.Visible: {0}", GarbeLixProcessingTab.Visible);

@@ -16,11 +16,11 @@ namespace GarbeLix.Moderator
         {
             switch(scl)
             {
-                case 999:  // blocked
+                case (int)Data.SCL.BLACK:  // blocked
                     return Resources.Resource.WDBVAL_SCL_BLACK;
-                case -2: // not yet processed
+                case (int)Data.SCL.UNPRC: // not yet processed
                     return Resources.Resource.WDBVAL_SCL_UNPRC;
-                case -1: // whitelist
+                case (int)Data.SCL.WHITE: // whitelist
                     return Resources.Resource.WDBVAL_SCL_WHITE;
                 default:
                     if (scl >= 0 && scl <= 9)

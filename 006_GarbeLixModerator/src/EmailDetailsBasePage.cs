@@ -365,9 +365,9 @@ namespace GarbeLix.Moderator
             switch (scl)
             {
                 case "w":
-                    return IMFConnection.GetWhereClauseSCL(-1);
+                    return IMFConnection.GetWhereClauseSCL((int)Data.SCL.WHITE);
                 case "b":
-                    return IMFConnection.GetWhereClauseSCL(999);
+                    return IMFConnection.GetWhereClauseSCL((int)Data.SCL.BLACK);
                 default:
                     try
                     {
@@ -379,7 +379,7 @@ namespace GarbeLix.Moderator
                     }
                     catch
                     {
-                        return IMFConnection.GetWhereClauseSCL(-2);
+                        return IMFConnection.GetWhereClauseSCL((int)Data.SCL.UNPRC);
                     }
             }
 

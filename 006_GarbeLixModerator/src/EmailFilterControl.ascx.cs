@@ -636,13 +636,13 @@ namespace GarbeLix.Moderator
             switch (ddlSCL.SelectedValue)
             {
                 case "w":
-                    Filter = IMFConnection.GetWhereClauseSCL(-1);
+                    Filter = IMFConnection.GetWhereClauseSCL((int)Data.SCL.WHITE);
                     CurrentFilter = "10";
                     CurrentFilterData = "w";
                     break;
 
                 case "b":
-                    Filter = IMFConnection.GetWhereClauseSCL(999);
+                    Filter = IMFConnection.GetWhereClauseSCL((int)Data.SCL.BLACK);
                     CurrentFilter = "10";
                     CurrentFilterData = "b";
                     break;
@@ -662,7 +662,7 @@ namespace GarbeLix.Moderator
                     catch
                     {
                         // An invalid SCL is defined to match messages that have an SCL of -2.
-                        Filter = IMFConnection.GetWhereClauseSCL(-2);
+                        Filter = IMFConnection.GetWhereClauseSCL((int)Data.SCL.UNPRC);
                         CurrentFilter = "10";
                         CurrentFilterData = string.Empty;
                     }

@@ -34,7 +34,7 @@ namespace GarbeLix.Moderator
                 // Without right 8192 the user is sent to the details page, which opens on its
                 // summary tab, instead of seeing these processing details; Response.Redirect ends
                 // the request, so the fields below are not filled.
-                if ((UserInfo.Rights & 8192) == 0)
+                if ((UserInfo.Rights & (int)UserRights.MdrEmailIpUser) == 0)
                 {
                     string url = "~/emaildetails.aspx?id=" + Server.UrlEncode(EmailID); log.DebugFormat("Redirecting to {0}", url);
                     Response.Redirect(url);

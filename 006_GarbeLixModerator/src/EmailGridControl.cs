@@ -372,15 +372,15 @@ namespace GarbeLix.Moderator
 					{
 						// -1, 999 and -2 map to the letters W, B and U; only 0 to 9 are shown as
 						// numbers, and any other value is shown as U.
-						if (ER.SCL == -1)
+						if (ER.SCL == (int)Data.SCL.WHITE)
 						{
 							lblSCL.Text = "W";
 						}
-						else if (ER.SCL == 999)
+						else if (ER.SCL == (int)Data.SCL.BLACK)
 						{
 							lblSCL.Text = "B";
 						}
-                            else if (ER.SCL == -2)
+                            else if (ER.SCL == (int)Data.SCL.UNPRC)
                             {
                                 lblSCL.Text = "U";
                             }

@@ -87,7 +87,7 @@ namespace GarbeLix.Moderator
 			try
 			{
 				// verify user rights (view reports)
-				if ((UserInfo.Rights & 16384) == 0)
+				if ((UserInfo.Rights & (int)Data.AccessRight.GEN_REPORT_ACC) == 0)
 				{
 					// show log in page
 					log.Debug("Not enough user rights to access this page.");

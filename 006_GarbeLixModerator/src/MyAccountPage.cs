@@ -107,17 +107,17 @@ namespace GarbeLix.Moderator
 				// checks only cbViewAll and cbViewUsr. Bits 1 and 8 to 64 have no checkbox here.
 				if (UserInfo.Rights != null)
 				{
-					cbViewAll.Checked = (UserInfo.Rights & 2) != 0 ? true : false;
-					cbViewUsr.Checked = (UserInfo.Rights & 4) != 0 ? true : false;
-					cbDelAll.Checked = (UserInfo.Rights & 128) != 0 ? true : false;
-					cbDelUsr.Checked = (UserInfo.Rights & 256) != 0 ? true : false;
-					cbDelUsrAll.Checked = (UserInfo.Rights & 512) != 0 ? true : false;
-					cbSendAll.Checked = (UserInfo.Rights & 1024) != 0 ? true : false;
-					cbSendUsr.Checked = (UserInfo.Rights & 2048) != 0 ? true : false;
-					cbSendUsrAll.Checked = (UserInfo.Rights & 4096) != 0 ? true : false;
-					cbViewEmlProc.Checked = (UserInfo.Rights & 8192) != 0 ? true : false;
-					cbReportGeneral.Checked = (UserInfo.Rights & 16384) != 0 ? true : false;
-					cbReportDetail.Checked = (UserInfo.Rights & 32768) != 0 ? true : false;
+					cbViewAll.Checked = (UserInfo.Rights & (int)Data.AccessRight.ERR_LIST_ACC) != 0;
+					cbViewUsr.Checked = (UserInfo.Rights & (int)Data.AccessRight.QTN_LIST_ACC) != 0;
+					cbDelAll.Checked = (UserInfo.Rights & 128) != 0;
+					cbDelUsr.Checked = (UserInfo.Rights & 256) != 0;
+					cbDelUsrAll.Checked = (UserInfo.Rights & 512) != 0;
+					cbSendAll.Checked = (UserInfo.Rights & 1024) != 0;
+					cbSendUsr.Checked = (UserInfo.Rights & 2048) != 0;
+					cbSendUsrAll.Checked = (UserInfo.Rights & 4096) != 0;
+					cbViewEmlProc.Checked = (UserInfo.Rights & (int)UserRights.MdrEmailIpUser) != 0;
+					cbReportGeneral.Checked = (UserInfo.Rights & (int)Data.AccessRight.GEN_REPORT_ACC) != 0;
+					cbReportDetail.Checked = (UserInfo.Rights & (int)Data.AccessRight.DET_REPORT_ACC) != 0;
 
 					log.DebugFormat("cbViewAll.Checked: {0}", cbViewAll.Checked);
 					log.DebugFormat("cbViewUsr.Checked: {0}", cbViewUsr.Checked);
