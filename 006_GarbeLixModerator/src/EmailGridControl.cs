@@ -231,7 +231,7 @@ namespace GarbeLix.Moderator
 		{
 			base.GridViewRowDataBound(sender, e);
 
-			GridViewRow row = e.Row as GridViewRow;
+			GridViewRow row = e.Row;
 
             EmailRecord ER = row.DataItem as EmailRecord;
             if (ER != null && row.RowType == DataControlRowType.DataRow)

@@ -25,7 +25,7 @@ namespace GarbeLix.Moderator
                 // The m value names the resource pair "msg.<m>.title" and "msg.<m>.msg".
                 if (Request.QueryString["m"] != null)
                 {
-                    string key = (string)Request.QueryString["m"];
+                    string key = Request.QueryString["m"];
                     log.DebugFormat("QueryString: m is {0}", key);
 
                     object title = GetLocalStringResource("msg." + key + ".title");

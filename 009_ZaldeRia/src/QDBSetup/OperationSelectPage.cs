@@ -137,7 +137,6 @@ namespace QDBSetup
         private void OperationSelectPage_WizardNext(object sender, WizardPageEventArgs e)
         {
             ModQuarUsers _muser = new ModQuarUsers();
-            SQLDBInstall _sqlinst = new SQLDBInstall();
 
             // new installation does not need to verify possible data loss
             Program._optype = operation;

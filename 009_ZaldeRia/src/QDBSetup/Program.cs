@@ -179,7 +179,7 @@ namespace QDBSetup
 			wiz.Pages.Add(new OperationSelectPage());
 			wiz.Pages.Add(new ReadyToGoPage());
 			wiz.Pages.Add(new FinishPage());
-			Application.Run((Form)wiz);
+			Application.Run(wiz);
 		}
 
 		/// <summary>
