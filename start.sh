@@ -15,8 +15,8 @@ bash "$root/stubs/SqlServer/start.sh"
 bash "$root/stubs/SampleData/create-db.sh"
 bash "$root/stubs/SampleData/load.sh"
 
-dotnet build "$root/006_GarbeLixModerator/GarbeLixModerator.csproj" -v q -nologo >"$run/site-build.log" || { cat "$run/site-build.log"; exit 1; }
-bash "$root/006_GarbeLixModerator/deploy.sh" "$site"
+dotnet build "$root/GarbeLixModerator/GarbeLixModerator.csproj" -v q -nologo >"$run/site-build.log" || { cat "$run/site-build.log"; exit 1; }
+bash "$root/GarbeLixModerator/deploy.sh" "$site"
 
 # The site's settings, as the setup tool writes them, with a SQL login.
 cat > "$site/config/production.config" <<CFG

@@ -1,6 +1,6 @@
 -- Stand-in for the quarantine server that uploads mail and the admin console that creates users
 -- (neither is in this repository): sample data for a database made by
--- 009_ZaldeRia/src/QDBSetup/sql2005_create.sql. Load it with: bash stubs/SampleData/load.sh [database]
+-- ZaldeRia/src/QDBSetup/sql2005_create.sql. Load it with: bash stubs/SampleData/load.sh [database]
 -- Re-runnable: it empties the tables first. Times are relative to the load (UTC_TIMESTAMP()).
 --
 -- Users (Verifier = UPPER(SHA2(password, 256)), as the ValiDat stand-in hashes):

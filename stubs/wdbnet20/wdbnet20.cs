@@ -1,5 +1,5 @@
 // Stand-in for the maker's wdbnet20 type library (a COM interop assembly that is not in this
-// repository and cannot be had). It holds only the enums that 001, 006 and 010 name, with only
+// repository and cannot be had). It holds only the enums that GarbeLixData, GarbeLixModerator and wdevtypes name, with only
 // the members they use; the numbers are this stand-in's own and the sample data uses the same.
 namespace wdbnet20
 {

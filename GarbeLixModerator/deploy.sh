@@ -1,5 +1,5 @@
 #!/bin/bash
-# Lays out the moderator web site from the build: bash 006_GarbeLixModerator/deploy.sh [site folder]
+# Lays out the moderator web site from the build: bash GarbeLixModerator/deploy.sh [site folder]
 # (default ${GLX_RUN:-/tmp/garbelix}/www). Builds GarbeLixModerator when its dll is missing.
 # config/production.config is not written here (start.sh writes it, as the setup tool would).
 set -e
@@ -12,8 +12,8 @@ if [ ! -f "$out/GarbeLixModerator.dll" ]; then
 fi
 mkdir -p "$site/bin" "$site/App_Data"
 cp -r "$here/www/." "$site/"
-# emailsummary.ascx (markup of 006's EmailSummaryControl) ships from 007's deploy folder, where it is kept.
-cp "$here/../007_ASP/src/moderator_deploy/emailsummary.ascx" "$site/"
+# emailsummary.ascx (markup of GarbeLixModerator's EmailSummaryControl) ships from ASP's deploy folder, where it is kept.
+cp "$here/../ASP/src/moderator_deploy/emailsummary.ascx" "$site/"
 # A new file each time (never overwritten in place): a running site has libvalidat.so mapped.
 cp --remove-destination "$out"/*.dll "$out"/*.config "$out"/*.so "$site/bin/"
 # jQuery from npm (1.5.1 is the oldest it serves), under the name the pages load; its browser
