@@ -50,12 +50,11 @@ namespace GarbeLix.Moderator
                     tbSize.Text = string.Format(Conversions.Culture, "{0} bytes", attachment.SizeInBytes);
                     tbMediaType.Text = attachment.MediaType;
 
-                    // Each of the three listed cases shows the details panel and the not-available
-                    // label and hides the link; any other DetailsCase value leaves the markup
-                    // defaults, so the link stays visible.
+                    // Each of the two listed cases shows the details panel and the not-available
+                    // label and hides the link; any other DetailsCase value, None included, leaves
+                    // the markup defaults, so the link stays visible.
                     switch (this.DetailsCase)
                     {
-                        case ExpansionCase.None:
                         case ExpansionCase.UnknownOnly:
                         case ExpansionCase.Always:
                             pnlDetails.Visible = true;
