@@ -840,8 +840,8 @@ namespace GarbeLix.Moderator
 
             if (graphData != null && graphData.Rows.Count > 0)
             {
-                // The axis is fixed at 7, one unit per weekday.
-                myPane.XAxis.Scale.Max = 7;
+                // The axis end is left to AxisChange, so it reaches the last bar at i + 91.
+                myPane.XAxis.Scale.MaxAuto = true;
 
                 // Tell ZedGraph to refigure the
                 // axes since the data have changed
@@ -1059,8 +1059,8 @@ namespace GarbeLix.Moderator
 
             if (graphData != null && graphData.Rows.Count > 0)
             {
-                // The axis is fixed at 24, one unit per hour.
-                myPane.XAxis.Scale.Max = 24;
+                // The axis end is left to AxisChange, so it reaches the last bar at i + 91.
+                myPane.XAxis.Scale.MaxAuto = true;
 
                 // Tell ZedGraph to refigure the
                 // axes since the data have changed
