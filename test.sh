@@ -28,7 +28,12 @@ passed=0; failed=0; status=0
 for dir in tests/*/; do
   dll=${dir}bin/Debug/$(basename "$dir").dll
   [ -f "$dll" ] || { echo "$dll was not built"; failed=$((failed + 1)); status=1; continue; }
-  out=$(cd "$(dirname "$dll")" && mono "$runner" "$(basename "$dll")" -noshadow 2>&1); rc=$?
+  # Mono can hang unloading the test AppDomain once all tests have run (its timer thread is
+  # aborted mid-sort); such a run is stopped after 5 minutes and made once more.
+  for try in 1 2; do
+    out=$(cd "$(dirname "$dll")" && timeout 300 mono "$runner" "$(basename "$dll")" -noshadow 2>&1); rc=$?
+    [ $rc -eq 124 ] || break
+  done
   echo "$out"
   [ $rc -eq 0 ] || status=1
   line=$(echo "$out" | grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' | tail -1)
